@@ -1,0 +1,48 @@
+using DRAVIVIO.Interfaces.Device;
+using System;
+
+
+using System.ComponentModel.Design;
+
+
+namespace DRAVIVIO.Comms.Marksman.Messages
+{
+    public class MxxxLpOvers : BinaryParserBase
+    {
+
+        public MxxxLpOvers()
+        {
+        }
+
+        public MessageData EncodeData()
+        {
+            // Query form with no payload; the set form and decoder share code 775.
+            MessageData retVal = new MessageData() { MiCode = 775, sequenceNum = 0 };
+            return retVal;
+        }
+
+        public MessageData EncodeData(byte loopOvers )
+        {
+            ResetWriteBuffer();
+            // The payload is exactly one byte, so loop overs range only 0 to 255.
+            AddByte( loopOvers ) ;
+
+            MessageData retVal = new MessageData() { MiCode = 775, sequenceNum = 0, data = GetBinary() };
+            return retVal;
+        }
+
+        public byte DecodeData(MessageData data)
+        {
+            // Rejects any message not coded 775 before reading the payload as a loop overs byte.
+            if (data.MiCode != 775)
+            {
+                throw new System.Exception("Wrong MI Code received!");
+            }
+            
+            LoadBinary(data.data);
+            byte structData = ReadBinaryByte();
+            
+            return structData;
+        }
+    }
+}

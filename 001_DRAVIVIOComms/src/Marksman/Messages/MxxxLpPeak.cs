@@ -1,0 +1,48 @@
+using DRAVIVIO.Interfaces.Device;
+using System;
+
+
+using System.ComponentModel.Design;
+
+
+namespace DRAVIVIO.Comms.Marksman.Messages
+{
+    public class MxxxLpPeak : BinaryParserBase
+    {
+
+        public MxxxLpPeak()
+        {
+        }
+
+        public MessageData EncodeData()
+        {
+            // Query form with no payload; 789 must match the set form and the decoder.
+            MessageData retVal = new MessageData() { MiCode = 789, sequenceNum = 0 };
+            return retVal;
+        }
+
+        public MessageData EncodeData(byte loopPeak )
+        {
+            ResetWriteBuffer();
+            // The single byte is the whole payload, so the peak is limited to 0 to 255.
+            AddByte( loopPeak ) ;
+
+            MessageData retVal = new MessageData() { MiCode = 789, sequenceNum = 0, data = GetBinary() };
+            return retVal;
+        }
+
+        public byte DecodeData(MessageData data)
+        {
+            // Only messages coded 789 are read as a peak byte.
+            if (data.MiCode != 789)
+            {
+                throw new System.Exception("Wrong MI Code received!");
+            }
+            
+            LoadBinary(data.data);
+            byte structData = ReadBinaryByte();
+            
+            return structData;
+        }
+    }
+}

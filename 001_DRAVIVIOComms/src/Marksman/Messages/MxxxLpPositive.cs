@@ -1,0 +1,49 @@
+using DRAVIVIO.Interfaces.Device;
+using System;
+
+
+using System.ComponentModel.Design;
+
+
+namespace DRAVIVIO.Comms.Marksman.Messages
+{
+    public class MxxxLpPositive : BinaryParserBase
+    {
+
+        public MxxxLpPositive()
+        {
+        }
+
+        public MessageData EncodeData()
+        {
+            // Query form with no payload under code 794.
+            MessageData retVal = new MessageData() { MiCode = 794, sequenceNum = 0 };
+            return retVal;
+        }
+
+        public MessageData EncodeData(UInt16 timeInMilliSeconds )
+        {
+            ResetWriteBuffer();
+            // The time goes out as two bytes, so values from 0 to 65535 ms fit.
+            AddUshort( timeInMilliSeconds ) ;
+
+            MessageData retVal = new MessageData() { MiCode = 794, sequenceNum = 0, data = GetBinary() };
+            return retVal;
+        }
+
+        public UInt16 DecodeData(MessageData data)
+        {
+            if (data.MiCode != 794)
+            {
+                throw new System.Exception("Wrong MI Code received!");
+            }
+            
+            LoadBinary(data.data);
+            // Reads the ushort with the same false flag as the other decoders, matching the byte
+            // order AddUshort writes.
+            UInt16 structData = ReadBinaryUshort(false) ;
+            
+            return structData;
+        }
+    }
+}

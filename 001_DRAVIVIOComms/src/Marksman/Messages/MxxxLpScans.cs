@@ -1,0 +1,48 @@
+using DRAVIVIO.Interfaces.Device;
+using System;
+
+
+using System.ComponentModel.Design;
+
+
+namespace DRAVIVIO.Comms.Marksman.Messages
+{
+    public class MxxxLpScans : BinaryParserBase
+    {
+
+        public MxxxLpScans()
+        {
+        }
+
+        public MessageData EncodeData()
+        {
+            // Query form with no payload; 778 must match the set form and the decoder.
+            MessageData retVal = new MessageData() { MiCode = 778, sequenceNum = 0 };
+            return retVal;
+        }
+
+        public MessageData EncodeData(byte loopScanTime )
+        {
+            ResetWriteBuffer();
+            // The scan time is sent as a single byte, so 0 to 255.
+            AddByte( loopScanTime ) ;
+
+            MessageData retVal = new MessageData() { MiCode = 778, sequenceNum = 0, data = GetBinary() };
+            return retVal;
+        }
+
+        public byte DecodeData(MessageData data)
+        {
+            // Rejects any message not coded 778 before reading the scan-time byte.
+            if (data.MiCode != 778)
+            {
+                throw new System.Exception("Wrong MI Code received!");
+            }
+            
+            LoadBinary(data.data);
+            byte structData = ReadBinaryByte();
+            
+            return structData;
+        }
+    }
+}
