@@ -334,9 +334,6 @@ namespace DRAVIVIO.Dc.Constants.Database
         public const int iM680OspPlus = 37;
         public const int iM680OspHints = 38;
         public const int iM830RawDataFeed = 39;
-        /// <summary>
-        /// iM110TIvd (40) has no case below, so ToString(40) returns null.
-        /// </summary>
         public const int iM110TIvd = 40;
         public const int iIxlaNoVbv = 50;
         public static new string ToString(int id)
@@ -422,6 +419,8 @@ namespace DRAVIVIO.Dc.Constants.Database
                     return "OSP Hints";
                 case 39:
                     return "M830 Raw Data Feed";
+                case 40:
+                    return "Realtime VBV";
                 case 50:
                     return "Q-Free Vehicle by vehicle data";
                 default:

@@ -4,8 +4,8 @@ using System.Data;
 namespace DRAVIVIO.Interfaces.Dc
 {
     /// <summary>
-    /// Job activity reads. The two ReadJobActivityList overloads are told apart by their parameter
-    /// count.
+    /// Job activity reads. The two ReadJobActivityList overloads are told apart by their operation
+    /// names.
     /// </summary>
     [ServiceContract]
     public interface IDcJobActivity
@@ -28,7 +28,7 @@ namespace DRAVIVIO.Interfaces.Dc
         /// <summary>
         /// Lists the jobs that belong to one modem batch activity.
         /// </summary>
-        [OperationContract]
+        [OperationContract(Name = "ReadJobActivityListByModemBatchActivity")]
         [FaultContract(typeof(DravivioDcException))]
         DataSet ReadJobActivityList(int contextId, int? modemBatchActivityId);
     }
