@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Windows.Controls;
 
 namespace InsightJsonConverter.SourceTypes
 {
@@ -199,7 +198,7 @@ namespace InsightJsonConverter.SourceTypes
                     DateTime timestamp = DateTime.ParseExact(entry.Date + ' ' + entry.Time_String, "dd/MM/yyyy HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture);
                     item.timestamp = timestamp.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'");
                     item.lane = entry.Lane_Number == null ? 0 : entry.Lane_Number;
-                    item.direction = entry.Direction_Number == null ? 0 : entry.Direction_Number;
+                    item.direction = entry.Direction_Number == null ? 0 : entry.Direction_Number.Value;
                     item.vehicle_class = entry.Class_Index == null ? 0 : entry.Class_Index;
                     // A speed of 0 is written as null, meaning no speed was measured.
                     item.speed = entry.Speed_KPH == 0 ? null : entry.Speed_KPH; 
@@ -250,25 +249,25 @@ namespace InsightJsonConverter.SourceTypes
         public class IxlaNoCSV
         {
             [Name("Serial_Number")]
-            public required int Serial_Number { get; set; }
+            public required int? Serial_Number { get; set; }
             [Name("Date")]
             public required string Date { get; set; }
             [Name("Time_String")]
             public required string Time_String { get; set; }
             [Name("Lane_Number")]
-            public required int Lane_Number { get; set; }
+            public required int? Lane_Number { get; set; }
             [Name("Direction_Number")]
-            public required int Direction_Number { get; set; }
+            public required int? Direction_Number { get; set; }
             [Name("Class_Index")]
-            public required int Class_Index { get; set; }
+            public required int? Class_Index { get; set; }
             [Name("Speed_KPH")]
-            public required int Speed_KPH { get; set; }
+            public required int? Speed_KPH { get; set; }
             [Name("Length_cm")]
-            public required int Length_cm { get; set; }
+            public required int? Length_cm { get; set; }
             [Name("Gap_Distance")]
-            public required int Gap_Distance { get; set; }
+            public required int? Gap_Distance { get; set; }
             [Name("Headway_Time")]
-            public required int Headway_Time { get; set; }
+            public required int? Headway_Time { get; set; }
         }
 
         /// <summary>
