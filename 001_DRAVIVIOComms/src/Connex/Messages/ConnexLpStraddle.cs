@@ -57,8 +57,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
         /// </summary>
         public MessageData EncodeData()
         {
-            // This sets m_isSetting, not m_isGetting, so IsGetting stays false on this path.
-            m_isSetting = true;
+            m_isGetting = true;
             if (!m_gotOn)
                 return m_connexLpStraddleOn.EncodeData();
 
@@ -73,11 +72,11 @@ namespace DRAVIVIO.Comms.Connex.Messages
         }
 
         /// <summary>
-        /// Builds all four write messages from one data object, in the same order as reads. No flag
-        /// is set here.
+        /// Builds all four write messages from one data object, in the same order as reads.
         /// </summary>
         public List<MessageData> EncodeData(LoopStraddleData data)
         {
+            m_isSetting = true;
             return new List<MessageData>()
             {
                 m_connexLpStraddleOn.EncodeData(data),

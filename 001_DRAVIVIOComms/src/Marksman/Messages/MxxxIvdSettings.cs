@@ -3,6 +3,7 @@ using DRAVIVIO.Interfaces.Device;
 using DRAVIVIO.Interfaces.Device.Marksman;
 using DRAVIVIO.Interfaces.Device.Wideye;
 using System;
+using System.Collections.Generic;
 
 namespace DRAVIVIO.Comms.Marksman.Messages
 {
@@ -175,6 +176,37 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // Any byte is cast back to the enum, including values with no named member, so callers
             // may receive an undefined enum value.
             return (eIvdRecordFormat)ReadBinaryByte();
+        }
+    }
+
+    // 0x455 - IVD Record Definition
+    public class MxxxIvdRecordDefinition : BinaryParserBase
+    {
+        public MxxxIvdRecordDefinition() { }
+
+        /// <summary>
+        /// Each field of the IVD record takes 3 bytes: item code, size code, unit code.
+        /// </summary>
+        public List<IvdRecordDefinitionData> DecodeData( MessageData data )
+        {
+            if( data.MiCode != 0x455 )
+            {
+                throw new Exception( "Wrong MI Code received!" );
+            }
+
+            LoadBinary( data.data );
+
+            List<IvdRecordDefinitionData> definition = new List<IvdRecordDefinitionData>();
+            for( int i = 0; i < data.data.Length / 3; ++i )
+            {
+                IvdRecordDefinitionData item = new IvdRecordDefinitionData();
+                item.itemCode = (eItemCode)ReadBinaryByte();
+                item.sizeCode = (eSizeCode)ReadBinaryByte();
+                item.unitCode = ReadBinaryByte();
+                definition.Add( item );
+            }
+
+            return definition;
         }
     }
 }
