@@ -114,7 +114,7 @@ namespace DRAVIVIO.Dc.Parser
                 // Header and records stay null until a subclass's DecodeImpl sets them; reading
                 // either first throws NotInitialised instead of returning null.
                 if (m_header == null)
-                    throw new DravivioException(eDravivioException.NotInitialised); 
+                    throw new DravivioException(eDravivioException.notInitialised); 
                 return m_header;
             }
         }
@@ -123,7 +123,7 @@ namespace DRAVIVIO.Dc.Parser
         {
             get {
                 if(m_records == null)
-                    throw new DravivioException(eDravivioException.NotInitialised); 
+                    throw new DravivioException(eDravivioException.notInitialised); 
 
                 return m_records;
             }
@@ -141,6 +141,7 @@ namespace DRAVIVIO.Dc.Parser
                 m_deviceId = msg.deviceId;
                 m_userDefinedId = msg.userDefinedId;
                 m_filename = msg.filename;
+                m_configXml = msg.dataConfig as System.Xml.XmlDocument;
                 // Load failures are swallowed on purpose: non-binary payloads, or a message whose
                 // data is not a byte array, still reach the supported-type check and decode.
                 try
@@ -354,7 +355,7 @@ namespace DRAVIVIO.Dc.Parser
 
         protected bool m_useVehicleEndTime = false;
 
-        protected ITrace m_trace;
+        protected ITrace m_trace = new DravivioTrace();
         protected IAspect m_aspect;
         protected System.Xml.XmlDocument m_configXml;
         protected event DravivioEventDelegate m_tracingEvent; // Any class that raises events that are passed on need this

@@ -44,7 +44,7 @@ namespace DRAVIVIO.Dc.Parser
                     }
             }
 
-            throw new DravivioException(eDravivioException.NotSupported);
+            throw new DravivioException(eDravivioException.FormatNotSupported);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace DRAVIVIO.Dc.Parser
             if (msg.dataConfig == null || msg.dataConfig.GetType() != typeof(DRAVIVIO.Interfaces.Device.IxlaNo.IxlanoConfigData))
             {
                 FireTracingEvent(this, (ulong)msg.deviceId, sClass, methodName, "No config given to " + sClass +
-                    " message cannot be decoded", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Warning);
+                    " message cannot be decoded", DRAVIVIO.Interfaces.Device.eTraceDataLevel.warn);
                 return;
             }
             m_configData = (DRAVIVIO.Interfaces.Device.IxlaNo.IxlanoConfigData)msg.dataConfig;
@@ -93,7 +93,7 @@ namespace DRAVIVIO.Dc.Parser
             if (data.Length < 28)
             {
                 FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle message byte length of {data.Length} is " +
-                    $"less than 28, vehicle headers cannot be decoded in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Warning);
+                    $"less than 28, vehicle headers cannot be decoded in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.warn);
                 return;
             }
 
@@ -105,7 +105,7 @@ namespace DRAVIVIO.Dc.Parser
             if (hdr.VehicleBytes == 0)
             {
                 FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle message header has 0 vehicle bytes, " +
-                    $"no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Info);
+                    $"no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
                 return;
             }
 
@@ -114,7 +114,7 @@ namespace DRAVIVIO.Dc.Parser
 
             if (RawData().Length == 0)
             {
-                FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle record bytes of 0, no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Info);
+                FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle record bytes of 0, no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
                 return;
             }
 
@@ -150,21 +150,21 @@ namespace DRAVIVIO.Dc.Parser
         {
             var methodName = "GpsClass";
             ReadBinary(30);
-            FireTracingEvent(this, deviceId, sClass, methodName, "Class index 121 not yet implemented", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Warning);
+            FireTracingEvent(this, deviceId, sClass, methodName, "Class index 121 not yet implemented", DRAVIVIO.Interfaces.Device.eTraceDataLevel.warn);
         }
 
         private void AqmClass(ulong deviceId)
         {
             var methodName = "AqmClass";
             ReadBinary(31);
-            FireTracingEvent(this, deviceId, sClass, methodName, "Class index 124 not yet implemented", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Warning);
+            FireTracingEvent(this, deviceId, sClass, methodName, "Class index 124 not yet implemented", DRAVIVIO.Interfaces.Device.eTraceDataLevel.warn);
         }
 
         private void FirstRecord(ulong deviceId)
         {
             var methodName = "FirstRecord";
             ReadBinary(5);
-            FireTracingEvent(this, deviceId, sClass, methodName, "Class index 127 not implemented", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Warning);
+            FireTracingEvent(this, deviceId, sClass, methodName, "Class index 127 not implemented", DRAVIVIO.Interfaces.Device.eTraceDataLevel.warn);
         }
 
         private void ParseClasses(ref DRAVIVIO.Interfaces.Dc.Internal.DravivioVehicleData vehicle, int classIndex, DateTime startTime, bool axleWeightFlag, ulong deviceId)
@@ -178,7 +178,7 @@ namespace DRAVIVIO.Dc.Parser
             if (m_configData.StoreCodes.Count <= lane)
             {
                 FireTracingEvent(this, deviceId, sClass, methodName, $"Invalid config, no store code for lane {vehicle.lane}," +
-                    $" message cannot be decoded in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Error);
+                    $" message cannot be decoded in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.error);
                 return;
             }
 
@@ -197,7 +197,7 @@ namespace DRAVIVIO.Dc.Parser
             bool direction = Convert.ToBoolean(minByte & 0x40);
             vehicle.direction = direction;
             bool endFlag = Convert.ToBoolean(minByte & 0x80);
-            vehicle.time = DateTime.Parse($"{startTime.Year}/{startTime.Month}/{startTime.Day} {startTime.Hour}:{sec6}:{min6}.{mSec4}");
+            vehicle.time = DateTime.Parse($"{startTime.Year}/{startTime.Month}/{startTime.Day} {startTime.Hour}:{min6}:{sec6}.{mSec4}");
 
             //identify the axle class
             switch (classIndex)
@@ -244,7 +244,7 @@ namespace DRAVIVIO.Dc.Parser
                     if (classIndex >= m_configData.ClassAxles.Count())
                     {
                         FireTracingEvent(this, deviceId, sClass, methodName, $"Invalid config, no axle count for class {classIndex}," +
-                            $" message cannot be decoded in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.Error);
+                            $" message cannot be decoded in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.error);
                         return;
                     }
                     vehicle.axles = m_configData.ClassAxles[classIndex];
@@ -269,22 +269,22 @@ namespace DRAVIVIO.Dc.Parser
                 }
 
                 double lane_speed = 0;
-                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.LANE_SPEED) && !m_configData.StoreCodes[lane].HasFlag(eStoreCode.SPEED_16BIT))
+                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.speed) && !m_configData.StoreCodes[lane].HasFlag(eStoreCode.high_resolution))
                 {
                     lane_speed = ReadBinaryByte();
                 }
-                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.LANE_SPEED) && m_configData.StoreCodes[lane].HasFlag(eStoreCode.SPEED_16BIT))
+                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.speed) && m_configData.StoreCodes[lane].HasFlag(eStoreCode.high_resolution))
                 {
                     lane_speed = ReadBinaryUshort(false) / 10.0;
                 }
                 vehicle.speed = lane_speed == 0 ? null : lane_speed;
 
                 double length = 0;
-                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.LENGTH) && !m_configData.StoreCodes[lane].HasFlag(eStoreCode.SPEED_16BIT))
+                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.length) && !m_configData.StoreCodes[lane].HasFlag(eStoreCode.high_resolution))
                 {
                     length = ReadBinaryByte() * 10;
                 }
-                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.LENGTH) && m_configData.StoreCodes[lane].HasFlag(eStoreCode.SPEED_16BIT))
+                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.length) && m_configData.StoreCodes[lane].HasFlag(eStoreCode.high_resolution))
                 {
                     length = ReadBinaryUshort(false);
                 }
@@ -292,18 +292,18 @@ namespace DRAVIVIO.Dc.Parser
 
 
                 double gap = 0;
-                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.GAP))
+                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.gap_length))
                 {
                     gap = ReadBinaryByte() * 50;
                 }
                 if (lane_speed != 0 && gap != 0)
                 {
-                    gap = Math.Round(((gap / lane_speed) * 27.7778), 2);
+                    gap = Math.Round((gap / (lane_speed * 27.7778)), 2);
                 }
                 vehicle.gap = gap == 0 || lane_speed == 0 ? null : gap;
             }
 
-            if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.SPEED_16BIT))
+            if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.high_resolution))
             {
                 ReadBinaryByte();
                 ReadBinaryByte();
@@ -330,13 +330,13 @@ namespace DRAVIVIO.Dc.Parser
                 int[] Weights = new int[vehicle.axles.GetValueOrDefault()];
                 int[] Spacings = new int[vehicle.axles.GetValueOrDefault()];
 
-                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.AXLE_WEIGHTS))
+                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.weight))
                 {
                     if (classIndex > 0 || m_configData.StoreCodes[lane].HasFlag(eStoreCode.SEMI_FLAG) && classIndex == 0)
                     {
                         for (int i = 0; i < vehicle.axles; i++)
                         {
-                            if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.SPEED_16BIT))
+                            if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.high_resolution))
                             {
                                 Weights[i] = ReadBinaryUshort(false);
                             }
@@ -348,11 +348,11 @@ namespace DRAVIVIO.Dc.Parser
                     }
                 }
 
-                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.AXLE_SPACINGS))
+                if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.space))
                 {
                     if (classIndex > 0 || m_configData.StoreCodes[lane].HasFlag(eStoreCode.CHS_OR_CH_FLAG) && classIndex == 0)
                     {
-                        if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.AXLE_SPACINGS_16BIT))
+                        if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.axle_space_resolution))
                         {
                             for (int i = 0; i < vehicle.axles - 2; i++)
                             {
@@ -392,7 +392,7 @@ namespace DRAVIVIO.Dc.Parser
                 {
                     multipleRecords = ReadBinaryByte();
                     ReadBinary((uint)(2 * multipleRecords * (vehicle.axles > 6 ? 6 : (int)vehicle.axles)));
-                    ReadBinary(m_configData.StoreCodes[lane].HasFlag(eStoreCode.SPEED_16BIT) ? (uint)(vehicle.axles > 10 ? 10 : (int)vehicle.axles) * 2 : (uint)(vehicle.axles > 10 ? 10 : (int)vehicle.axles));
+                    ReadBinary(m_configData.StoreCodes[lane].HasFlag(eStoreCode.high_resolution) ? (uint)(vehicle.axles > 10 ? 10 : (int)vehicle.axles) * 2 : (uint)(vehicle.axles > 10 ? 10 : (int)vehicle.axles));
 
                     if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.MORE_FLAGS))
                         ReadBinaryUshort(false);

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using DRAVIVIO.Dc.Constants;
-using DRAVIVIO.Framework;
-using DRAVIVIO.Device.Marksman.Msg;
-using DRAVIVIO.Device.Marksman;
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Device;
 using DRAVIVIO.Interfaces.Device.Marksman;
@@ -26,7 +23,7 @@ namespace DRAVIVIO.Dc.Parser
 
         /// <summary>
         /// Maps an export format id to bytes: 2 gives the serialized status record, 1 the raw
-        /// message bytes, 12 the monitoring XML. Any other id throws UnsupportedExportFormat.
+        /// message bytes, 12 the monitoring XML. Any other id throws FormatNotSupported.
         /// </summary>
         protected override byte[] ConvertToImpl(int fileFormatId)
         {
@@ -44,7 +41,7 @@ namespace DRAVIVIO.Dc.Parser
                 r = System.Text.Encoding.UTF8.GetBytes(monitorXml);
                 break;
             default:
-                throw new DravivioException(eDravivioException.UnsupportedExportFormat);
+                throw new DravivioException(eDravivioException.FormatNotSupported);
             }
             return r;
         }

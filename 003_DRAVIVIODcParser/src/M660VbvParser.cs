@@ -36,7 +36,7 @@ namespace DRAVIVIO.Dc.Parser
                 case 3: retval = monitorCsv; break;
                 case 12: retval = Encoding.UTF8.GetBytes(monitorXml); break;
                 default:
-                    throw (new DravivioException(eDravivioException.MDC_ONLY_SUPPORTS_RAW_DRAVIVIO_AND_XML_FORMATS));
+                    throw (new DravivioException(eDravivioException.FormatNotSupported));
             }
 
             return retval;
@@ -169,7 +169,7 @@ namespace DRAVIVIO.Dc.Parser
             {
                 // Invalid end time, let DecodeImpl() determine the real end time
                 m_useVehicleEndTime = true;
-                m_trace.Trace(fTraceLevel.fTLCritical, string.Format("File {0}: EndDate patched!", m_filename));
+                m_trace.Trace(fTraceLevel.error, string.Format("File {0}: EndDate patched!", m_filename));
             }
 
             // Eight sensor configuration words follow each other, starting at offset 287.
@@ -333,7 +333,7 @@ namespace DRAVIVIO.Dc.Parser
                 switch (type)
                 {
                     case eRecType.type1:
-                        throw (new DravivioException(eDravivioException.MDC_ONLY_SUPPORTS_RAW_DRAVIVIO_AND_XML_FORMATS));
+                        throw (new DravivioException(eDravivioException.FormatNotSupported));
                     case eRecType.type2:
                         // Identification string
                         ReadBinaryString(52);
@@ -382,9 +382,9 @@ namespace DRAVIVIO.Dc.Parser
             {
                 // On a context-id error the record is only logged and decodeOk stays true, so the
                 // partly filled record is still added. Any other error stops the decode.
-                if (ex.code == eDravivioException.MDC_INCORRECT_CONTEXT_ID)
+                if (ex.code == eDravivioException.context)
                 {
-                    m_trace.Trace(fTraceLevel.fTLCritical, string.Format("File {0}: Number of vehicles mismatch", m_filename));
+                    m_trace.Trace(fTraceLevel.error, string.Format("File {0}: Number of vehicles mismatch", m_filename));
                 }
                 else
                 {
@@ -931,7 +931,7 @@ namespace DRAVIVIO.Dc.Parser
 
             if (retval.grossWeight != null && (double)retval.grossWeight > 0.0)
             {
-                for (int i = 0; i > (nAxles - 1); i++)
+                for (int i = 0; i < nAxles; i++)
                 {
                     weights.Add(ReadBinaryByte() * ((double)retval.grossWeight / 255.0));
                 }

@@ -30,7 +30,7 @@ namespace DRAVIVIO.Dc.Parser
                     rawBytes = Encoding.UTF8.GetBytes(rawXml);
                     break;
                 default:
-                    throw new DravivioException(eDravivioException.eRequestedFileFormatNotSupported);
+                    throw new DravivioException(eDravivioException.FormatNotSupported);
             }
             return rawBytes;
         }

@@ -41,7 +41,7 @@ namespace DRAVIVIO.Dc.Parser
                     bytes = Encoding.UTF8.GetBytes(monitorXml);
                     break;
                 default:
-                    throw new DravivioException(eDravivioException.eRequestedFileFormatNotSupported);
+                    throw new DravivioException(eDravivioException.FormatNotSupported);
             }
             return bytes;
         }
@@ -54,13 +54,13 @@ namespace DRAVIVIO.Dc.Parser
                 // Must run first: it throws when the buffer does not start with 'U', because
                 // records cannot be decoded without algorithm parameters.
                 LoadDeviceConfigItems();
-                m_trace.Trace(fTraceLevel.dravivioVerbose, "Configuration items ok");
+                m_trace.Trace(fTraceLevel.data, "Configuration items ok");
                 m_header = DecodeHeader();
-                m_trace.Trace(fTraceLevel.dravivioVerbose, "Header decoded ok");
+                m_trace.Trace(fTraceLevel.data, "Header decoded ok");
                 // Records must be decoded after the header, which sets m_startTime, the
                 // resolutions and m_numrecs that the record readers depend on.
                 m_records = DecodeRecords();
-                m_trace.Trace(fTraceLevel.dravivioVerbose, "Body decoded ok");
+                m_trace.Trace(fTraceLevel.data, "Body decoded ok");
 
                 // update endtime if needed
                 if (m_lastVehicle > m_endTime)
@@ -75,9 +75,9 @@ namespace DRAVIVIO.Dc.Parser
             catch (Exception e)
             {
                 // The original exception is only traced here; callers only ever receive
-                // eActionParserFailure.
-                m_trace.Trace(fTraceLevel.dravivioError, e.ToString());
-                throw new DravivioException(eDravivioException.eActionParserFailure);
+                // decodeFail.
+                m_trace.Trace(fTraceLevel.error, e.ToString());
+                throw new DravivioException(eDravivioException.decodeFail);
             }
         }
 
@@ -119,7 +119,7 @@ namespace DRAVIVIO.Dc.Parser
                 }
                 else
                 {
-                    m_trace.Trace(fTraceLevel.dravivioWarning, "No configuration so data not C2 compatible");
+                    m_trace.Trace(fTraceLevel.warning, "No configuration so data not C2 compatible");
                 }
             }
             else
@@ -175,7 +175,7 @@ namespace DRAVIVIO.Dc.Parser
                         case eClassSchemeType.BillerSimple:
                             AddByte(0x07);
                             break;
-                        case eClassSchemeType.FHWA13:
+                        case eClassSchemeType.fhwa13:
                             AddByte(0x08);
                             break;
 
@@ -224,7 +224,7 @@ namespace DRAVIVIO.Dc.Parser
             // self-describing data
             if (PeekByte() == 'U')
             {
-                m_trace.Trace(fTraceLevel.dravivioDebug, "IVD has header");
+                m_trace.Trace(fTraceLevel.logic, "IVD has header");
                 // Skips the 'U' marker byte itself.
                 ReadBinaryByte();
                 m_alg3.statisticsSelection = (e665Statistics)ReadBinaryByte();
@@ -269,7 +269,7 @@ namespace DRAVIVIO.Dc.Parser
                         m_alg3.classScheme = eClassSchemeType.BillerSimple;
                         break;
                     case 8:
-                        m_alg3.classScheme = eClassSchemeType.FHWA13;
+                        m_alg3.classScheme = eClassSchemeType.fhwa13;
                         break;
                 }
                 m_alg3.lengthBins = new List<ushort>();
@@ -345,7 +345,7 @@ namespace DRAVIVIO.Dc.Parser
             // The unsigned value is cast to signed, so offsets above 32767 become negative times
             // before the start.
             short offset = (short)ReadBinaryUshort(true);
-            if (m_alg3.timeResolution == eResolutionType.Seconds)
+            if (m_alg3.timeResolution == eResolutionType.normal)
             {
                 //1 second resolution
                 mytime = m_startTime.AddSeconds(offset);
@@ -361,8 +361,8 @@ namespace DRAVIVIO.Dc.Parser
         private double ReadSpeed()
         {
             double speed = 0;
-            // The resolution enum is shared; Seconds here stands for the coarse 1 kph setting.
-            if (m_alg3.speedResolution == eResolutionType.Seconds)
+            // The resolution enum is shared; normal here stands for the coarse 1 kph setting.
+            if (m_alg3.speedResolution == eResolutionType.normal)
             {
                 //1kph resolution
                 speed = ReadBinaryByte();
@@ -378,7 +378,7 @@ namespace DRAVIVIO.Dc.Parser
         private double ReadLength()
         {
             double length = 0;
-            if (m_alg3.lengthResolution == eResolutionType.Seconds)
+            if (m_alg3.lengthResolution == eResolutionType.normal)
             {
                 //10cm resolution
                 length = (double)ReadBinaryByte() / 10.0;
@@ -398,8 +398,8 @@ namespace DRAVIVIO.Dc.Parser
 
         private int Chassis(byte data)
         {
-            // Not shifted: the code is returned in the high nibble, so values are multiples of 16.
-            return (data & 0xF0);
+            // The code is in the high nibble.
+            return ((data & 0xF0) >> 4);
         }
 
         private int Lane(byte data)
@@ -421,7 +421,7 @@ namespace DRAVIVIO.Dc.Parser
         private double ReadGapOrHeadway()
         {
             double headway = 0;
-            if (m_alg3.gapHeadwayResolution == eResolutionType.Seconds)
+            if (m_alg3.gapHeadwayResolution == eResolutionType.normal)
             {
                 headway = (double)ReadBinaryByte();
             }
@@ -516,7 +516,7 @@ namespace DRAVIVIO.Dc.Parser
             }
             else
             {
-                m_trace.Trace(fTraceLevel.dravivioWarning, "Device configuration XML not available");
+                m_trace.Trace(fTraceLevel.warning, "Device configuration XML not available");
             }
         }
     }

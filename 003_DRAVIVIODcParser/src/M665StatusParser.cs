@@ -33,7 +33,7 @@ namespace DRAVIVIO.Dc.Parser
                     rawBytes = Encoding.UTF8.GetBytes(monitorXml);
                     break;
                 default:
-                    throw new DravivioException(eDravivioException.eRequestedFileFormatNotSupported);
+                    throw new DravivioException(eDravivioException.FormatNotSupported);
             }
 
             return rawBytes;

@@ -26,7 +26,7 @@ namespace DRAVIVIO.Dc.Parser
                     rawBytes = Encoding.UTF8.GetBytes(monitorXml);
                     break;
                 default:
-                    throw new DravivioException(eDravivioException.eRequestedFileFormatNotSupported);
+                    throw new DravivioException(eDravivioException.FormatNotSupported);
             }
 
             return rawBytes;

@@ -2,7 +2,6 @@ namespace DRAVIVIO.Dc.Parser
 {
     using System.Collections.Generic;
     using System.Text;
-    using Device.Marksman;
     using Interfaces;
     using Interfaces.Dc;
     using Interfaces.Dc.Internal;
@@ -29,7 +28,7 @@ namespace DRAVIVIO.Dc.Parser
                     rawBytes = Encoding.UTF8.GetBytes(rawXml);
                     break;
                 default:
-                    throw new DravivioException(eDravivioException.eRequestedFileFormatNotSupported);
+                    throw new DravivioException(eDravivioException.FormatNotSupported);
             }
             return rawBytes;
         }

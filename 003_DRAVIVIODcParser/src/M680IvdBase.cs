@@ -121,7 +121,7 @@ namespace DRAVIVIO.Dc.Parser
 
         switch (m_recordDefinition[i].itemCode)
         {
-          case eItemCode.axleSeparation:
+          case eItemCode.axleSeperation:
             {
               // Separations sit between axles, so there is one fewer than the axle count, e.g. 5
               // axles give 4 separations.
@@ -191,7 +191,7 @@ namespace DRAVIVIO.Dc.Parser
       }
       // Only four of the up to eight collected bytes are combined, so the result holds at most 32
       // bits before the width mask is applied.
-      return ((b[0] + (b[1] << 8)) + (b[2] << 16) + (b[3] << 24)) & (1 << m_bits[m_sizeCode]) - 1;
+      return (int)(((b[0] + (b[1] << 8)) + (b[2] << 16) + (b[3] << 24)) & (1L << m_bits[m_sizeCode]) - 1);
     }
     /// <summary>
     /// SetValue places recently read value from the IVD into its corresponding field in the Vehicle.
@@ -214,12 +214,12 @@ namespace DRAVIVIO.Dc.Parser
             descriptionIndex++;
             break;
           }
-        case eItemCode.axleCount:
+        case eItemCode.axles:
           {
             vehicle.axles = value;
             break;
           }
-        case eItemCode.axleSeparation:
+        case eItemCode.axleSeperation:
           {
             axleSeps.Add(value);
             break;
@@ -236,7 +236,7 @@ namespace DRAVIVIO.Dc.Parser
             vehicle.chassisHeightCode = value;
             break;
           }
-        case eItemCode.classification:
+        case eItemCode.vehicleClass:
           {
             vehicle.vehicleClass = value;
             break;
@@ -475,7 +475,7 @@ namespace DRAVIVIO.Dc.Parser
             m665ClassScheme = 0x08;
             break;
           }
-        case eClassSchemeType.None:    //class scheme None return 0x00;
+        case eClassSchemeType.none:    //class scheme None return 0x00;
           {
             m665ClassScheme = 0x00;
             break;

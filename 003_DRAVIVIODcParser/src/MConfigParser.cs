@@ -1,8 +1,6 @@
 using System.Text;
 using DRAVIVIO.Interfaces.Dc;
 using DRAVIVIO.Interfaces.Device.Marksman;
-using DRAVIVIO.Dc.Data;
-using DRAVIVIO.Device.Marksman;
 using System.Xml;
 
 namespace DRAVIVIO.Dc.Parser

@@ -33,6 +33,10 @@ namespace DRAVIVIO
         decodeFail,
         initialisationFail,
         unavailable,
-        invalidDeviceType
+        invalidDeviceType,
+        FormatNotSupported,
+        ParameterError,
+        eNoConfigurationSet,
+        InvalidConversion
     }
 }

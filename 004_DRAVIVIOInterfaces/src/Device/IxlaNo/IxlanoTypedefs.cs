@@ -63,10 +63,11 @@ namespace DRAVIVIO.Interfaces.Device.IxlaNo
 
     #region IxlaNoStoreCode
     /// <summary>
-    /// Each member is a single bit up to 0x400000.
+    /// Each member is a single bit. The device's own bits run up to 0x400000; the bits above are
+    /// the further record fields IxlaNoVbvParser tests, and they take the enum past an int.
     /// </summary>
     [Flags]
-    public enum eStoreCode
+    public enum eStoreCode : long
     {
         temperature = 0x00001,
         space = 0x00002,
@@ -91,6 +92,21 @@ namespace DRAVIVIO.Interfaces.Device.IxlaNo
         ext_extended_validity_code = 0x100000,
         ext_air_temperature = 0x200000,
         ext_ai = 0x400000,
+        UNKNOWN_C = 0x800000,
+        UNKNOWN_D = 0x1000000,
+        UNKNOWN_E = 0x2000000,
+        UNKNOWN_F = 0x4000000,
+        TOTALS = 0x8000000,
+        PEAK1 = 0x10000000,
+        PEAK2 = 0x20000000,
+        SEMI_FLAG = 0x40000000,
+        CHS_OR_CH_FLAG = 0x80000000,
+        NATIONAL_RECORDS = 0x100000000,
+        MORE_FLAGS = 0x200000000,
+        UNKNOWN_J = 0x400000000,
+        PRESUMPTIVE_GVW = 0x800000000,
+        PLPR = 0x1000000000,
+        POSSIBLE_DEVICE_ID = 0x2000000000,
     };
     #endregion
 

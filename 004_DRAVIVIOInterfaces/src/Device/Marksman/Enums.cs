@@ -128,7 +128,10 @@ namespace DRAVIVIO.Interfaces.Device.Marksman
         fullWimLoopFullWim = 0x2d,
         fullWimFullWim = 0x2e,
         loopFullPiezoLoopFullPiezo = 0x2f,
-        bicycleLoop = 0x30
+        bicycleLoop = 0x30,
+        TripleCombo = 0x31,
+        QuadCombo = 0x32,
+        ThreeBeam = 0x33
     }
 
     /// <summary>
@@ -187,7 +190,28 @@ namespace DRAVIVIO.Interfaces.Device.Marksman
         aust15 = 0x6c,
         user = 0x6d,
         dir2 = 110,
-        trap1 = 0x6f
+        trap1 = 0x6f,
+        /// <summary>
+        /// Schemes of the M665 IVD header (M665IvdParser).
+        /// </summary>
+        A11 = 0x70,
+        A17 = 0x71,
+        UKLite = 0x72,
+        ASFA = 0x73,
+        FHWASimple = 0x74,
+        BillerSimple = 0x75,
+        SchemeM = 0x76,
+        /// <summary>
+        /// The parsers' names for schemes numbered above (M680IvdBase gives each its number), so
+        /// each is a second name for the member of that value and ToString gives the first.
+        /// </summary>
+        FHWA = 0x07,
+        RTMS = 0x0d,
+        FHWAToo = 0x0f,
+        TAHS = 0x13,
+        CHPPT = 0x14,
+        US725 = 0x15,
+        QLD = 0x1a
     }
 
     public enum eHiOccState
@@ -558,7 +582,8 @@ namespace DRAVIVIO.Interfaces.Device.Marksman
         resultCode,
         wheelbase,
         timeSinceMidnight,
-        overhang
+        overhang,
+        allPurpose
     }
 
     /// <summary>
@@ -583,6 +608,22 @@ namespace DRAVIVIO.Interfaces.Device.Marksman
         thirtytwoBits,
         fourtyeightBits,
         sixtyfourBits
+    }
+
+    /// <summary>
+    /// The unit code of a deltaTime item in an IVD record definition.
+    /// </summary>
+    public enum eTimeUnits
+    {
+        tenthsOfMilliseconds = 1
+    }
+
+    /// <summary>
+    /// The unit code of a speed, length, gap or headway item in an IVD record definition.
+    /// </summary>
+    public enum eCentimeterSecondUnits
+    {
+        centimeterPerSecond = 1
     }
 
     /// <summary>
