@@ -320,5 +320,73 @@ namespace DRAVIVIO.Tests
         }
 
         #endregion
+
+        #region Drakewell export
+
+        /// <summary>
+        /// A site's .inf: one lane storing speed, length and gap (004's eStoreCode bits), and
+        /// three classes of 2 axles, in IxlaNoConfiguration's layout without the leading UInt16.
+        /// </summary>
+        static byte[] Inf()
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write((byte)1);
+            w.Write((uint)(DRAVIVIO.Interfaces.Device.IxlaNo.eStoreCode.speed | DRAVIVIO.Interfaces.Device.IxlaNo.eStoreCode.length | DRAVIVIO.Interfaces.Device.IxlaNo.eStoreCode.gap_length));
+            w.Write((byte)3);
+            foreach (var name in new[] { "Unknown", "Car", "Van" })
+            {
+                w.Write((ushort)2);
+                var field = new byte[16];
+                Encoding.ASCII.GetBytes(name).CopyTo(field, 0);
+                w.Write(field);
+            }
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void P5_HitracFilesGoThroughTheSiteConfigurationIntoInsightJson()
+        {
+            // 6 bytes of file header, then class 2 in lane 1 at ss 15, mm 30, speed 80, length 450, gap byte 20
+            byte[] hitrac = { 1, 2, 3, 4, 5, 6, 2, 0x30, 15, 0x40 | 30, 80, 45, 20 };
+            var site = new IxlanoSiteData { siteId = "00123456", config = Inf() };
+            site.AddFileData(new[] { ("20240301080000090000_a.hitrac", hitrac), ("bad.hitrac", hitrac) });
+
+            var converter = new IxlaNo(m_worker);
+            var errors = converter.Convert(site);
+            Utils.Save("InsightJson_Ixlano", site.siteId, converter.ProcessedFiles);
+
+            Assert.StartsWith("Error processing file bad.hitrac: ", Assert.Single(errors));
+            var json = Json(File.ReadAllBytes(Docs("InsightJson_Ixlano", "00123456", "20240301080000090000_a.hitrac.json")));
+            Assert.Equal("123456", (string)json["external_id"]);
+            var v = Assert.Single((JArray)json["vehicles"]);
+            Assert.Equal(2, (int)v["class"]);
+            Assert.Equal(1, (int)v["lane"]);
+            Assert.Equal(1, (int)v["direction"]);
+            Assert.Equal(80.0, (double)v["speed"]);
+            Assert.Equal(450.0, (double)v["length"]);
+            Assert.Equal(0.45, (double)v["gap"]);              // 1000 cm at 80 km/h
+            Assert.StartsWith("2024-03-01T08:30:15.3", (string)v["timestamp"]);
+        }
+
+        [Fact]
+        public void P5_CaSiteFilesGoIntoOneCaDataJson()
+        {
+            var site = new CADat.CASiteData
+            {
+                siteId = "00123456",
+                fileData = new List<(string, byte[])> { ("a.dat", TwoRecordDat(4711)), ("b.dat", TwoRecordDat(4712)) }
+            };
+
+            var converter = new CADat(m_worker);
+            Assert.Empty(converter.Convert(site));
+            Utils.Save("InsightJson_CA", site.siteId, converter.ProcessedFiles);
+
+            var json = Json(File.ReadAllBytes(Docs("InsightJson_CA", "00123456", "CA_Data_2024-03-01_083002.json")));
+            Assert.Equal("00123456", (string)json["external_id"]);
+            Assert.Equal(4, ((JArray)json["vehicles"]).Count);
+        }
+
+        #endregion
     }
 }
