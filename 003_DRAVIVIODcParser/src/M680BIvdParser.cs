@@ -58,7 +58,7 @@ namespace DRAVIVIO.Dc.Parser
                     bytes = M665(24742);
                     break;
                 default:
-                    throw new DravivioException(eDravivioException.eRequestedFileFormatNotSupported);
+                    throw new DravivioException(eDravivioException.FormatNotSupported);
             }
             return bytes;
         }
@@ -113,7 +113,7 @@ namespace DRAVIVIO.Dc.Parser
 
             MxxxIvdRecordDefinition mivd = new MxxxIvdRecordDefinition();
             MessageData msg = new MessageData();
-            msg.MiCode = DeviceMessageIds.Mxxx_IVD_RECORD_DEFINITION;
+            msg.MiCode = MiCodes.iIvdRecordDefinition;
             msg.data = ReadBinary(recordLength);
             // The record definition is decoded by the message decoder from its own bytes, so the
             // remaining buffer starts at the first record.
