@@ -2,6 +2,7 @@ namespace DRAVIVIO.Dc.Parser
 {
     using System.Collections.Generic;
     using System.Text;
+    using Device.Marksman;
     using Interfaces;
     using Interfaces.Dc;
     using Interfaces.Dc.Internal;

@@ -1,6 +1,7 @@
 using System.Text;
 using DRAVIVIO.Interfaces.Dc;
 using DRAVIVIO.Interfaces.Device.Marksman;
+using DRAVIVIO.Device.Marksman;
 using System.Xml;
 
 namespace DRAVIVIO.Dc.Parser
