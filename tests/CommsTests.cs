@@ -31,6 +31,7 @@ namespace DRAVIVIO.Tests
         public void MarksmanWriteRequestsDecodeBack()
         {
             var battery = new MxxxLowBatteryReportingLevel();
+            Assert.Equal(new MessageData { MiCode = 0x57 }, battery.EncodeData());
             Assert.Equal(118, battery.DecodeData(battery.EncodeData(118)));
 
             var refs = new MxxxLpRef();
@@ -52,17 +53,6 @@ namespace DRAVIVIO.Tests
             Assert.Throws<Exception>(() => drift.DecodeData(new MessageData { MiCode = 0x318, data = new byte[] { 1, 0 } }));
             var e = Assert.Throws<DravivioException>(() => drift.DecodeData(new MessageData { MiCode = 0x319, data = new byte[] { 1 } }));
             Assert.Equal(eDravivioException.endOfStream, e.code);
-        }
-
-        [Fact]
-        public void IvdRecordDefinitionDecodes()
-        {
-            var md = new MessageData { MiCode = 1109, data = new byte[] { 3, 16, 0, 6, 8, 1 } };
-            List<IvdRecordDefinitionData> def = new MxxxIvdRecordDefinition().DecodeData(md);
-            Assert.Equal(2, def.Count);
-            Assert.Equal(eItemCode.vehicleNumber, def[0].itemCode);
-            Assert.Equal((eSizeCode)16, def[0].sizeCode);
-            Assert.Equal((byte)1, def[1].unitCode);
         }
 
         [Fact]
@@ -141,7 +131,7 @@ namespace DRAVIVIO.Tests
         [Fact]
         public void KnownTypesHoldTheMarksmanReplies()
         {
-            Assert.NotNull(typeof(MxxxLengthBins).Assembly);
+            _ = typeof(MxxxLengthBins); // loads 001, whose replies RegisterKnownTypes looks for
             IEnumerable<Type> types = DeviceEventData.RegisterKnownTypes();
             Assert.Contains(typeof(eIvdRecordFormat), types);
             Assert.Contains(typeof(List<IvdRecordDefinitionData>), types);

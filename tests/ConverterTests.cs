@@ -126,7 +126,7 @@ namespace DRAVIVIO.Tests
 
         static byte[] TwoRecordDat(int serial) => CaBlock(2, serial,
             (T0, 2, 900, 450, 150, 250, 0x00),
-            (T0.AddMinutes(1), 5, 655, 1200, 300, 1000, 0x81));
+            (T0.AddMinutes(1), 5, 655, 1200, 300, 3333, 0x81));
 
         [Fact]
         public void P1_CaDatGivesInsightJsonUnderItsSerial()
@@ -149,7 +149,7 @@ namespace DRAVIVIO.Tests
             Assert.Equal(450.0, (double)v[0]["length"]);
             Assert.Equal(1.5, (double)v[0]["gap"]);
             Assert.Equal(1.68, (double)v[0]["headway"]);     // gap + length / speed
-            Assert.Equal("2024-03-01T08:31:10.000Z", (string)v[1]["timestamp"]);
+            Assert.Equal("2024-03-01T08:31:33.330Z", (string)v[1]["timestamp"]);
             Assert.Equal(2, (int)v[1]["lane"]);
             Assert.Equal(2, (int)v[1]["direction"]);
             Assert.Equal(65.5, (double)v[1]["speed"]);
@@ -353,6 +353,8 @@ namespace DRAVIVIO.Tests
             site.AddFileData(new[] { ("20240301080000090000_a.hitrac", hitrac), ("bad.hitrac", hitrac) });
 
             var converter = new IxlaNo(m_worker);
+            Assert.Empty(converter.Convert(new IxlanoSiteData { siteId = "00123456", config = Inf() }));
+            Assert.Empty(converter.ProcessedFiles);
             var errors = converter.Convert(site);
             Utils.Save("InsightJson_Ixlano", site.siteId, converter.ProcessedFiles);
 

@@ -45,7 +45,7 @@ namespace DRAVIVIO.Tests
         private static readonly byte[] s_records = { 125, 0, 0x52, 72, 50, 0x58, 2, 0x31, 90, 120 };
 
         private const string sVehicle1 = "<vehicle version=\"1.3\"><time>2026-12-14T05:30:12.500Z</time><lane>2</lane><subSite>1</subSite>"
-            + "<speed>72</speed><length>5</length><class scheme=\"{0}\">5</class><occupancyTime>250</occupancyTime></vehicle>";
+            + "<speed>72</speed><length>5</length><class scheme=\"eur6\">5</class><occupancyTime>250</occupancyTime></vehicle>";
 
         [Fact]
         public void M110ConfigurationAndIvdLine()
@@ -57,7 +57,7 @@ namespace DRAVIVIO.Tests
             string[] vehicles = Vehicles(Convert(new M110IvdParser(), DataType.iM110Ivd,
                 Encoding.UTF8.GetBytes("17,2026-12-14 05:30:00,A1-23,52.5,6.6,-1"), FileFormat.iDRAVIVIOMonitor));
             Assert.Equal("<vehicle version=\"1.3\"><time>2026-12-14T05:30:00.000Z</time><lane>3</lane><speed>52.5</speed>"
-                + "<length>6.6</length><class scheme=\"" + eClassSchemeType.FHWA + "\">2</class></vehicle>", Assert.Single(vehicles));
+                + "<length>6.6</length><class scheme=\"FHWA\">2</class></vehicle>", Assert.Single(vehicles));
         }
 
         [Fact]
@@ -87,9 +87,9 @@ namespace DRAVIVIO.Tests
             Assert.Equal(new[]
             {
                 "<vehicle version=\"1.3\"><time>2026-12-14T05:30:00.000Z</time><lane>1</lane><speed>50</speed><length>4.2</length>"
-                    + "<gap>2.5</gap><class scheme=\"" + eClassSchemeType.FHWA + "\">1</class></vehicle>",
+                    + "<gap>2.5</gap><class scheme=\"FHWA\">1</class></vehicle>",
                 "<vehicle version=\"1.3\"><time>2026-12-14T05:31:00.000Z</time><lane>2</lane><length>12</length>"
-                    + "<class scheme=\"" + eClassSchemeType.FHWA + "\">4</class></vehicle>"
+                    + "<class scheme=\"FHWA\">4</class></vehicle>"
             }, plain);
             Assert.Equal(plain, Vehicles(Convert(new M110TIvdParser(), DataType.iM110TIvd, shifted, FileFormat.iDRAVIVIOMonitor)));
         }
@@ -99,7 +99,7 @@ namespace DRAVIVIO.Tests
         {
             DeviceConfiguration cfg = new DeviceConfiguration(new XmlDocument { InnerXml = "<DeviceConfiguration/>" });
             cfg.ivdRecordDefinition = s_definition;
-            cfg.classScheme = eClassSchemeType.FHWA;
+            cfg.classScheme = eClassSchemeType.eur6;
             cfg.ivdReportingInterval = 900;
             cfg.location = "Site 42";
             cfg.sensors = new List<eSensorConfiguration> { eSensorConfiguration.twoLoops, eSensorConfiguration.twoLoops };
@@ -109,11 +109,11 @@ namespace DRAVIVIO.Tests
             IDcParser parser = new M680IvdParser();
             string[] vehicles = Vehicles(Convert(parser, DeviceMsg.MsgType.IVD1c, data, FileFormat.iDRAVIVIOMonitor, cfg.ToXml()));
             Assert.Equal(2, vehicles.Length);
-            Assert.Equal(string.Format(sVehicle1, eClassSchemeType.FHWA), vehicles[0]);
+            Assert.Equal(sVehicle1, vehicles[0]);
             Assert.Equal(new DateTime(2026, 12, 14, 5, 45, 0), parser.endTime);
 
             byte[] m665 = parser.ConvertTo(FileFormat.iM665Type0);
-            // Header: type 0, 15 minutes, FHWA scheme code 3, 2 records, site id 42, the site name.
+            // Header: type 0, 15 minutes, eur6 scheme code 3, 2 records, site id 42, the site name.
             Assert.Equal(new byte[] { 1, 0x80, 0, 15, 0, 0, 0, 0, 0, 3, 0, 0, 0, 0, 0, 0, 0, 2, 0, 42 }, m665.Take(20));
             Assert.Equal("Site 42", Encoding.ASCII.GetString(m665, 20, 7));
             // Date, time and count, then per vehicle: second, lane, speed, length, gap, class.
@@ -123,16 +123,22 @@ namespace DRAVIVIO.Tests
         [Fact]
         public void M680BIvdReadsItsOwnHeader()
         {
+            // The B-IVD's delta time is 32 bits wide.
+            List<IvdRecordDefinitionData> fields = new List<IvdRecordDefinitionData>(s_definition);
+            fields[0] = Item(eItemCode.deltaTime, eSizeCode.thirtytwoBits);
             byte[] site = Encoding.ASCII.GetBytes("Site 42");
-            byte[] definition = s_definition.SelectMany(d => new[] { (byte)d.itemCode, (byte)d.sizeCode, d.unitCode }).ToArray();
-            byte[] data = new byte[] { 0xEA, 0x07, 12, 14, 5, 30, 0, (byte)eClassSchemeType.fhwa13, 0x84, 0x03, (byte)site.Length, (byte)definition.Length }
-                .Concat(site).Concat(definition).Concat(s_records).ToArray();
+            byte[] definition = fields.SelectMany(d => new[] { (byte)d.itemCode, (byte)d.sizeCode, d.unitCode }).ToArray();
+            byte[] records = { 125, 0, 0, 0, 0x52, 72, 50, 0x58, 2, 0, 0, 0x31, 90, 120 };
+            byte[] data = new byte[] { 0xEA, 0x07, 12, 14, 5, 30, 0, (byte)eClassSchemeType.eur6, 0x84, 0x03, (byte)site.Length, (byte)definition.Length }
+                .Concat(site).Concat(definition).Concat(records).ToArray();
 
             IDcParser parser = new M680BIvdParser();
             string[] vehicles = Vehicles(Convert(parser, DataType.iM680BIvd, data, FileFormat.iDRAVIVIOMonitor));
             Assert.Equal(2, vehicles.Length);
-            Assert.Equal(string.Format(sVehicle1, eClassSchemeType.fhwa13), vehicles[0]);
+            Assert.Equal(sVehicle1, vehicles[0]);
             Assert.Equal(new DateTime(2026, 12, 14, 5, 45, 0), parser.endTime);
+            // Given without configuration XML, so no sensors: sensor configuration 0.
+            Assert.Equal(0, parser.ConvertTo(FileFormat.iM665Type0)[14]);
         }
     }
 }

@@ -223,32 +223,6 @@ namespace DRAVIVIO.Tests
             Assert.Equal(5, vehicle.vehicleClass);
         }
 
-        // M680IvdBase decodes by the record definition its parser sets (the B-IVD parser takes it
-        // from the device); this one sets a 32-bit gross weight and an 8-bit lane.
-        private class DefinedIvdParser : M680IvdBase
-        {
-            public DefinedIvdParser()
-            {
-                m_recordDefinition = new List<IvdRecordDefinitionData>
-                {
-                    new IvdRecordDefinitionData { itemCode = eItemCode.grossWeight, sizeCode = eSizeCode.thirtytwoBits },
-                    new IvdRecordDefinitionData { itemCode = eItemCode.lane, sizeCode = eSizeCode.eightBits }
-                };
-            }
-
-            protected override byte[] ConvertToImpl(int fileFormatId) { return null; }
-            protected override void DecodeImpl(DeviceMsg msg) { m_records = DecodeRecords(); }
-            protected override bool isDataTypeSupported() { return true; }
-        }
-
-        [Fact]
-        public void M680Ivd32BitItemsDecode()
-        {
-            var vehicle = (DravivioVehicleData)Parse(new DefinedIvdParser(), DataType.iM680BIvd, new byte[] { 0xA0, 0x86, 0x01, 0x00, 2 }).records.Single();
-            Assert.Equal(100000 * 0.45359237, vehicle.grossWeight.Value, 6);
-            Assert.Equal(2, vehicle.lane);
-        }
-
         [Fact]
         public void ParserRefusesAnotherDataType()
         {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using DRAVIVIO.Dc.Constants;
+using DRAVIVIO.Framework;
 using DRAVIVIO.Device.Marksman;
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Device;

@@ -440,37 +440,37 @@ namespace DRAVIVIO.Dc.Parser
 
       switch (m_classScheme)
       {
-        case eClassSchemeType.US725:    //class scheme 0x15   return 0x01;
+        case eClassSchemeType.lpsig9:   //class scheme 0x15   return 0x01;
           {
             m665ClassScheme = 0x01;
             break;
           }
-        case eClassSchemeType.FHWA:     //class scheme 0x07   return 0x03;
+        case eClassSchemeType.eur6:     //class scheme 0x07   return 0x03;
           {
             m665ClassScheme = 0x03;
             break;
           }
-        case eClassSchemeType.FHWAToo:  //class scheme 0x0F   return 0x04;
+        case eClassSchemeType.wmjdt6:   //class scheme 0x0F   return 0x04;
           {
             m665ClassScheme = 0x04;
             break;
           }
-        case eClassSchemeType.TAHS:     //class scheme 0x13   return 0x05;
+        case eClassSchemeType.nidoe5:   //class scheme 0x13   return 0x05;
           {
             m665ClassScheme = 0x05;
             break;
           }
-        case eClassSchemeType.CHPPT:    //class scheme 0x14   return 0x06;
+        case eClassSchemeType.dk7:      //class scheme 0x14   return 0x06;
           {
             m665ClassScheme = 0x06;
             break;
           }
-        case eClassSchemeType.RTMS:     //class scheme 0x0D   return 0x07;
+        case eClassSchemeType.uncs5:    //class scheme 0x0D   return 0x07;
           {
             m665ClassScheme = 0x07;
             break;
           }
-        case eClassSchemeType.QLD:      //class scheme 0x1A   return 0x08;
+        case eClassSchemeType.swiss10:  //class scheme 0x1A   return 0x08;
           {
             m665ClassScheme = 0x08;
             break;
@@ -553,7 +553,7 @@ namespace DRAVIVIO.Dc.Parser
       AddByte(GetM665ClassScheme());
       AddBytes(new byte[3] { 0, 0, 0 }); //Reserved
       AddByte(0); //Filter Field
-      byte config = Convert.ToByte(m_sensors.FindAll(x => x.Equals(eSensorConfiguration.TripleCombo)).Count +
+      byte config = m_sensors == null ? (byte)0 : Convert.ToByte(m_sensors.FindAll(x => x.Equals(eSensorConfiguration.TripleCombo)).Count +
                                     m_sensors.FindAll(x => x.Equals(eSensorConfiguration.QuadCombo)).Count);  //Sensor Configuration
       AddBytes(new byte[2] { config, 0 });
       AddUshort(Convert.ToUInt16(m_records.Count), true);  //Record Count

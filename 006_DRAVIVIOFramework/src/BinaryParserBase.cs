@@ -129,8 +129,6 @@ namespace DRAVIVIO
         /// </summary>
         protected void AdvanceToOffset(uint offset)
         {
-            if (offset > m_readBuffer.Length)
-                throw new DravivioException(eDravivioException.endOfStream);
             m_readPosition = (int)offset;
         }
 
@@ -167,18 +165,10 @@ namespace DRAVIVIO
             }
         }
 
-        protected void AddUint(uint data, bool bigEndian = false)
+        protected void AddUint(uint data)
         {
-            if (bigEndian)
-            {
-                AddUshort((ushort)(data >> 16), true);
-                AddUshort((ushort)data, true);
-            }
-            else
-            {
-                AddUshort((ushort)data);
-                AddUshort((ushort)(data >> 16));
-            }
+            AddUshort((ushort)data);
+            AddUshort((ushort)(data >> 16));
         }
 
         /// <summary>

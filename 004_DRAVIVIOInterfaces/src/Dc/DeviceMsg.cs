@@ -10,7 +10,8 @@ namespace DRAVIVIO.Interfaces.Dc
     public class DeviceMsg
     {
         /// <summary>
-        /// Message types, with the DataType ids of the same meaning.
+        /// Message types, with the DataType ids of the same meaning; DeviceConfigStatus and
+        /// OperatingConfig take free values.
         /// </summary>
         public static class MsgType
         {

@@ -541,7 +541,7 @@ namespace InsightJsonConverter.SourceTypes
                 }
                 // The headway field offsets this record from the last timestamp marker; with no
                 // marker yet the base is DateTime.MinValue.
-                var cur = realDateTime.AddSeconds(headway);
+                var cur = realDateTime.AddMilliseconds(Math.Round(headway * 1000));
                 entry.timestamp = cur.ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fff'Z'");
                 // The stored headway is recomputed from gap, length and speed, not the raw headway
                 // read from the record.

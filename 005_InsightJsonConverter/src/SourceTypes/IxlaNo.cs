@@ -354,7 +354,7 @@ namespace InsightJsonConverter.SourceTypes
         }
 
         List<(string, byte[])>? m_fileData;
-        public IReadOnlyList<(string, byte[])>? fileData { get { return m_fileData; } }
+        public IReadOnlyList<(string, byte[])>? fileData { get { return m_fileData ?? new List<(string, byte[])>(); } }
 
         /// <summary>
         /// Add data to the file list

@@ -201,17 +201,7 @@ namespace DRAVIVIO.Interfaces.Device.Marksman
         FHWASimple = 0x74,
         BillerSimple = 0x75,
         SchemeM = 0x76,
-        /// <summary>
-        /// The parsers' names for schemes numbered above (M680IvdBase gives each its number), so
-        /// each is a second name for the member of that value and ToString gives the first.
-        /// </summary>
-        FHWA = 0x07,
-        RTMS = 0x0d,
-        FHWAToo = 0x0f,
-        TAHS = 0x13,
-        CHPPT = 0x14,
-        US725 = 0x15,
-        QLD = 0x1a
+        FHWA = 0x77
     }
 
     public enum eHiOccState

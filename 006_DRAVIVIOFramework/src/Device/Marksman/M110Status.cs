@@ -12,12 +12,6 @@ namespace DRAVIVIO.Device.Marksman
     /// </summary>
     public class M110Status : IM110Status
     {
-        #region Class Constants
-
-        private const string sClass = "M110Status"; // For easier debug
-
-        #endregion
-
         public M110Status(string status)
         {
             List<string> list = null;
