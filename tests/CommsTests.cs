@@ -85,7 +85,9 @@ namespace DRAVIVIO.Tests
             Assert.Equal(40, data.chassisValue);
             Assert.Equal(40, (int)settings["lpnonoverlap_chassis"]);
 
+            Assert.False(lp.IsSetComplete);
             List<MessageData> set = lp.EncodeData(data);
+            Assert.True(lp.IsSetComplete);
             Assert.Equal(new[] { "lpnonoverlap_on 1", "lpnonoverlap_time 300", "lpnonoverlap_chassis 40" }, set.Select(Text));
         }
 
@@ -100,6 +102,7 @@ namespace DRAVIVIO.Tests
             var set = new ConnexLpStraddle();
             set.EncodeData(new LoopStraddleData());
             Assert.True(set.IsSetting);
+            Assert.True(set.IsSetComplete);
             Assert.False(set.IsGetting);
         }
 

@@ -30,6 +30,8 @@ namespace DRAVIVIO.Tests
             Assert.NotEmpty(contracts);
             foreach (Type contract in contracts)
                 Assert.NotNull(ContractDescription.GetContract(contract));
+            OperationDescription update = ContractDescription.GetContract(typeof(IDcSchedule)).Operations.Find("UpdateSchedule");
+            Assert.Contains(update.Messages[1].Body.Parts, p => p.Name == "timeStamp");
         }
 
         [Fact]

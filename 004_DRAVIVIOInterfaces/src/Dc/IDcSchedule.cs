@@ -69,6 +69,6 @@ namespace DRAVIVIO.Interfaces.Dc
         /// <returns> Returns true if the update was successful or false otherwise </returns>
         [OperationContract]
         [FaultContract(typeof(DravivioDcException))]
-        bool UpdateSchedule(int contextId, DcScheduleData scheduleData, DravivioTimestamp timeStamp);
+        bool UpdateSchedule(int contextId, DcScheduleData scheduleData, ref DravivioTimestamp timeStamp);
     }
 }

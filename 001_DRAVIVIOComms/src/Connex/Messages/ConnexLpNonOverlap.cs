@@ -71,7 +71,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
         /// </summary>
         public List<MessageData> EncodeData(LoopNonOverlappedData data)
         {
-            m_isSetting = true;
+            m_isSetting = m_setOn = m_setTime = m_setChassis = true;
             return new List<MessageData>()
             {
                 m_connexLpNonOverlapOn.EncodeData(data),

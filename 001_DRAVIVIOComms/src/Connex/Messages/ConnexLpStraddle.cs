@@ -76,7 +76,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
         /// </summary>
         public List<MessageData> EncodeData(LoopStraddleData data)
         {
-            m_isSetting = true;
+            m_isSetting = m_setOn = m_setTime = m_setlength = m_setChassis = true;
             return new List<MessageData>()
             {
                 m_connexLpStraddleOn.EncodeData(data),
