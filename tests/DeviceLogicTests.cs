@@ -51,8 +51,9 @@ namespace DRAVIVIO.Tests
         public void M110ConfigurationAndIvdLine()
         {
             byte[] cfg = Convert(new M110ConfigParser(), DataType.iM110Config,
-                Encoding.UTF8.GetBytes("# comment\nipaddr=\"10.0.0.1\"\ntz=UTC\nnovalue\n"), FileFormat.iXml);
-            Assert.Equal("<M110Configuration><ipaddr>10.0.0.1</ipaddr><tz>UTC</tz></M110Configuration>", Encoding.UTF8.GetString(cfg));
+                Encoding.UTF8.GetBytes("# comment\nipaddr=\"10.0.0.1\"\ntz=UTC\nnovalue\nsite name=A & B <North>\n"), FileFormat.iXml);
+            Assert.Equal("<M110Configuration><ipaddr>10.0.0.1</ipaddr><tz>UTC</tz><site_x0020_name>A &amp; B &lt;North&gt;</site_x0020_name></M110Configuration>",
+                Encoding.UTF8.GetString(cfg));
 
             string[] vehicles = Vehicles(Convert(new M110IvdParser(), DataType.iM110Ivd,
                 Encoding.UTF8.GetBytes("17,2026-12-14 05:30:00,A1-23,52.5,6.6,-1"), FileFormat.iDRAVIVIOMonitor));
@@ -120,17 +121,23 @@ namespace DRAVIVIO.Tests
             Assert.Equal(new byte[] { 14, 12, 26, 5, 30, 2, 0, 12, 0x12, 72, 50, 0, 5, 0, 60, 0x11, 90, 120, 0, 3 }, m665.Skip(50));
         }
 
+        // A B-IVD block: 14 Dec 2026 05:30, eur6, 900 s interval, site "Site 42", the record
+        // definition, then the records.
+        private static byte[] BIvd(List<IvdRecordDefinitionData> fields, byte[] records)
+        {
+            byte[] site = Encoding.ASCII.GetBytes("Site 42");
+            byte[] definition = fields.SelectMany(d => new[] { (byte)d.itemCode, (byte)d.sizeCode, d.unitCode }).ToArray();
+            return new byte[] { 0xEA, 0x07, 12, 14, 5, 30, 0, (byte)eClassSchemeType.eur6, 0x84, 0x03, (byte)site.Length, (byte)definition.Length }
+                .Concat(site).Concat(definition).Concat(records).ToArray();
+        }
+
         [Fact]
         public void M680BIvdReadsItsOwnHeader()
         {
             // The B-IVD's delta time is 32 bits wide.
             List<IvdRecordDefinitionData> fields = new List<IvdRecordDefinitionData>(s_definition);
             fields[0] = Item(eItemCode.deltaTime, eSizeCode.thirtytwoBits);
-            byte[] site = Encoding.ASCII.GetBytes("Site 42");
-            byte[] definition = fields.SelectMany(d => new[] { (byte)d.itemCode, (byte)d.sizeCode, d.unitCode }).ToArray();
-            byte[] records = { 125, 0, 0, 0, 0x52, 72, 50, 0x58, 2, 0, 0, 0x31, 90, 120 };
-            byte[] data = new byte[] { 0xEA, 0x07, 12, 14, 5, 30, 0, (byte)eClassSchemeType.eur6, 0x84, 0x03, (byte)site.Length, (byte)definition.Length }
-                .Concat(site).Concat(definition).Concat(records).ToArray();
+            byte[] data = BIvd(fields, new byte[] { 125, 0, 0, 0, 0x52, 72, 50, 0x58, 2, 0, 0, 0x31, 90, 120 });
 
             IDcParser parser = new M680BIvdParser();
             string[] vehicles = Vehicles(Convert(parser, DataType.iM680BIvd, data, FileFormat.iDRAVIVIOMonitor));
@@ -139,6 +146,30 @@ namespace DRAVIVIO.Tests
             Assert.Equal(new DateTime(2026, 12, 14, 5, 45, 0), parser.endTime);
             // Given without configuration XML, so no sensors: sensor configuration 0.
             Assert.Equal(0, parser.ConvertTo(FileFormat.iM665Type0)[14]);
+        }
+
+        [Fact]
+        public void CsvFieldsStandUnderTheirHeadersInAnyCulture()
+        {
+            // Two axle weights and one separation, no gross weight and no wheelbase.
+            List<IvdRecordDefinitionData> fields = new List<IvdRecordDefinitionData>
+            {
+                Item(eItemCode.deltaTime, eSizeCode.thirtytwoBits), Item(eItemCode.lane, eSizeCode.fourBits),
+                Item(eItemCode.vehicleClass, eSizeCode.fourBits), Item(eItemCode.axles, eSizeCode.eightBits),
+                Item(eItemCode.axleWeight, eSizeCode.eightBits), Item(eItemCode.axleSeperation, eSizeCode.eightBits)
+            };
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                byte[] csv = Convert(new M680BIvdParser(), DataType.iM680BIvd, BIvd(fields, new byte[] { 125, 0, 0, 0, 0x52, 2, 100, 150, 30 }), FileFormat.iCsv);
+                Assert.Equal("Date,Time,Lane,Speed,Length,Headway,Gap,Direction,Class,Chassis Height Code,Occupancy,Wheelbase,"
+                    + "Axle 1 Weight,Axle 2 Weight,Axle Separation 1-2,\r\n20261214,053012.500,2,,,,,0,5,,,,45.36,68.04,30\r\n", Encoding.UTF8.GetString(csv));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }

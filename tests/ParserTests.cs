@@ -121,7 +121,13 @@ namespace DRAVIVIO.Tests
             Assert.Equal(new DateTime(2024, 5, 1, 8, 15, 0), parser.endTime);
             string csv = Text(parser, FileFormat.iCsv);
             Assert.StartsWith("Date,Time,Lane,Speed,Length,Headway,Gap,Direction,Class,", csv);
-            Assert.EndsWith("\r\n20240501,080105.000,2,80,4.5,,,0,,,\r\n20240501,080200.000,1,100,12,,,1,,,\r\n", csv);
+            Assert.EndsWith("\r\n20240501,080105.000,2,80,4.5,,,0,,,,\r\n20240501,080200.000,1,100,12,,,1,,,,\r\n", csv);
+
+            // Tenths of a second over an hourly interval: 33000 is 55 minutes, not a time before the start.
+            ivd = M665Ivd(e665Statistics.TLDSL, 1, 0x80, 0xE8, 0x01, 80, 45);
+            ivd[2] = 1;
+            ivd[3] = 60;
+            Assert.Equal(new DateTime(2024, 5, 1, 8, 55, 0), ((DravivioVehicleData)Parse(new M665IvdParser(), DataType.iM665Ivd, ivd).records.Single()).time);
         }
 
         [Fact]
@@ -157,8 +163,9 @@ namespace DRAVIVIO.Tests
             Assert.Contains("<battery>true</battery><charger>false</charger><loop>0</loop>", xml);
         }
 
-        // Also catches two mended slips: the time was built hour:second:minute, and the gap
-        // (5000 cm at 50 km/h) came out as 2777.78 instead of 3.6 s.
+        // Also catches mended slips: the time was built hour:second:minute, the gap (5000 cm at
+        // 50 km/h) came out as 2777.78 instead of 3.6 s, 16-bit axle spacings read one too few,
+        // and the vehicles were numbered up from the header's largest serial number.
         [Fact]
         public void IxlaNoVbvGivesInsightJson()
         {
@@ -168,25 +175,29 @@ namespace DRAVIVIO.Tests
             w.Write(1234u);
             w.Write(500u);
             w.Write((ushort)0);
-            w.Write((ushort)7);
+            w.Write((ushort)13);
             w.Write(new byte[] { 1, 5, 24, 8, 0, 0, 1, 5, 24, 9, 0, 0 });
             // Class 1, lane 0 (shown as 1), 7 s, 42 min, speed 50, length 40 x 10, gap 100 x 50
             w.Write(new byte[] { 1, 0, 7, 42, 50, 40, 100 });
+            // Class 1 in lane 1 (shown as 2), 8 s, 42 min, one 16-bit axle spacing of 300
+            w.Write(new byte[] { 1, 1, 8, 42, 0x2C, 0x01 });
             var config = new IxlanoConfigData
             {
-                StoreCodes = new List<eStoreCode> { eStoreCode.speed | eStoreCode.length | eStoreCode.gap_length },
+                StoreCodes = new List<eStoreCode> { eStoreCode.speed | eStoreCode.length | eStoreCode.gap_length, eStoreCode.space | eStoreCode.axle_space_resolution },
                 ClassAxles = new List<ushort> { 0, 2 },
                 ClassNames = new List<string> { "", "Car" }
             };
             IDcParser parser = Parse(new IxlaNoVbvParser(), DataType.iIxlaNoVbv, ms.ToArray(), config);
-            Assert.Equal(2, ((DravivioVehicleData)parser.records.Single()).axles);
+            Assert.Equal(2, parser.records.Count);
+            Assert.Equal(2, ((DravivioVehicleData)parser.records[0]).axles);
+            Assert.Equal(300, ((DravivioVehicleData)parser.records[1]).wheelbase);
 
             string text = Text(parser, FileFormat.iDRAVIVIOInsightJson);
             Assert.Contains("\"timestamp\":\"2024-05-01T08:42:07.000Z\"", text);
             JObject json = JObject.Parse(text);
             Assert.Equal("1234", (string)json["external_id"]);
-            JToken vehicle = json["vehicles"].Single();
-            Assert.Equal(500, (int)vehicle["vehicleId"]);
+            Assert.Equal(new[] { 499, 500 }, json["vehicles"].Select(v => (int)v["vehicleId"]));
+            JToken vehicle = json["vehicles"].First();
             Assert.Equal(1, (int)vehicle["class"]);
             Assert.Equal(1, (int)vehicle["lane"]);
             Assert.Equal(50.0, (double)vehicle["speed"]);
@@ -213,6 +224,23 @@ namespace DRAVIVIO.Tests
         }
 
         [Fact]
+        public void M660OverhangsAreWholeAndAPatchedEndTimeIsTheLastVehicles()
+        {
+            // Types 4, 6, 7 and 9 in lane 1 at 08:30, each with 2 axles, a 3.00 m wheelbase and a
+            // 3.56 m overhang (field bit 8 set), then a date record; the end date is invalid.
+            byte[] vbv = M660Vbv(5,
+                0x04, 0x02, 0, 0, 0, 0x01, 0, 0x50, 0xAB, 90, 0, 0, 0x85, 0x2C, 0xC4, 0x12, 255,
+                0x06, 0x12, 0x50, 0xAB, 90, 0, 0, 0x85, 0x2C, 0xC4, 0x12, 255,
+                0x07, 0x12, 90, 0, 0, 0x85, 0x2C, 0x0A, 0xC0, 0x12, 255,
+                0x09, 0x2E, 0x20, 0xB1, 0x84, 0x13, 0x2C, 0x21, 0x64, 0x15, 0, 0, 255,
+                0x05, 0xE8, 0x07, 5, 1);
+            Put(vbv, 215, 13);
+            IDcParser parser = Parse(new M660VbvParser(), DataType.iM660Vbv, vbv);
+            Assert.Equal(new double?[] { 6.56, 6.56, 6.56, 6.56 }, parser.records.Select(r => ((DravivioVehicleData)r).length), new RoundedComparer());
+            Assert.Equal(new DateTime(2024, 5, 1, 8, 30, 0), parser.endTime);
+        }
+
+        [Fact]
         public void M665ChassisCodeIsShiftedDown()
         {
             // TLDSLCC: class byte 0x35 is chassis code 3, class 5 (the code M680IvdBase's M665
@@ -227,6 +255,10 @@ namespace DRAVIVIO.Tests
         public void ParserRefusesAnotherDataType()
         {
             var e = Assert.Throws<DravivioException>(() => Parse(new M665StatusParser(), DataType.iM680Status, new M665StatusData()));
+            Assert.Equal(eDravivioException.FormatNotSupported, e.code);
+
+            var inner = new DeviceMsg { dataTypeId = DataType.iM660Status, data = new M660StatusData() };
+            e = Assert.Throws<DravivioException>(() => Parse(new DcInternalParser(), DataType.iDravivioDcInternal, inner));
             Assert.Equal(eDravivioException.FormatNotSupported, e.code);
         }
 

@@ -196,8 +196,7 @@ namespace DRAVIVIO.Dc.Parser
                     sb.AppendFormat(",{0}", vehicle.vehicleClass.ToString());
                     sb.AppendFormat(",{0}", vehicle.chassisHeightCode.ToString());
                     sb.AppendFormat(",{0}", vehicle.occupancyTime.ToString());
-                    if (vehicle.wheelbase.HasValue)
-                        sb.AppendFormat(",{0}", DoubleToString(vehicle.wheelbase));
+                    sb.AppendFormat(",{0}", DoubleToString(vehicle.wheelbase));
 
                     // Non-short-circuit OR: once any vehicle has a positive gross weight, every
                     // later row keeps the column, even if that row's value is empty or zero.
@@ -224,17 +223,16 @@ namespace DRAVIVIO.Dc.Parser
 
 
                 // Pairs are prepended from the highest axle down to 2, so after the inserts they
-                // read in ascending order. Axle 1 Weight is only added when grossWeight is set.
+                // read in ascending order. Axle 1 Weight is added when any vehicle has an axle.
                 for (int i = axles; i > 1; i--)
                 {
                     sb.Insert(0, string.Format("Axle Separation {0}-{1},", i - 1, i));
                     sb.Insert(0, string.Format("Axle {0} Weight,", i));
                 }
-                if (grossWeight)
-                {
+                if (axles > 0)
                     sb.Insert(0, "Axle 1 Weight,");
+                if (grossWeight)
                     sb.Insert(0, "Gross Weight,");
-                }
                 sb.Insert(0, "Wheelbase,");
                 sb.Insert(0, "Occupancy,");
                 sb.Insert(0, "Chassis Height Code,");
@@ -450,15 +448,15 @@ namespace DRAVIVIO.Dc.Parser
 
         /// <summary>
         /// Rounds to at most two decimals with no trailing zeros, e.g. 12.345 gives "12.35" and 7.0
-        /// gives "7". The result uses the current culture's decimal separator. Null in gives null
-        /// out, which AppendFormat writes as an empty field.
+        /// gives "7". The result always uses a dot as decimal separator. Null in gives null out,
+        /// which AppendFormat writes as an empty field.
         /// </summary>
         private string DoubleToString(double? data)
         {
             if (!data.HasValue)
                 return null;
 
-            return data.Value.ToString("###0.##");
+            return data.Value.ToString("###0.##", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private void XmlWriteVehicleRecords(ref XmlStringWriter xw)

@@ -34,9 +34,9 @@ namespace DRAVIVIO.Dc.Parser
                 case 6: // M680 Status message
                     m_internalParser = new M680StatusParser();
                     break;
+                default:
+                    throw new DravivioException(eDravivioException.FormatNotSupported);
             }
-            // Any inner type other than 4 or 6 leaves m_internalParser null, so this line throws
-            // NullReferenceException.
             m_internalParser.Initialise(internalMsg);
 
             //

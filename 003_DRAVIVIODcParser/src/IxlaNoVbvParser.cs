@@ -144,6 +144,14 @@ namespace DRAVIVIO.Dc.Parser
                         break;
                 }
             } while (currentPosition < hdr.VehicleBytes);
+
+            // The header holds the largest serial number, so the last vehicle takes it.
+            for (int i = 0; i < m_records.Count; i++)
+            {
+                var vehicle = (DRAVIVIO.Interfaces.Dc.Internal.DravivioVehicleData)m_records[i];
+                vehicle.vehicleNumber -= m_records.Count - 1;
+                m_records[i] = vehicle;
+            }
         }
 
         private void GpsClass(ulong deviceId)
@@ -354,7 +362,7 @@ namespace DRAVIVIO.Dc.Parser
                     {
                         if (m_configData.StoreCodes[lane].HasFlag(eStoreCode.axle_space_resolution))
                         {
-                            for (int i = 0; i < vehicle.axles - 2; i++)
+                            for (int i = 0; i < vehicle.axles - 1; i++)
                             {
                                 Spacings[i] = ReadBinaryUshort(false);
                                 vehicle.wheelbase = vehicle.wheelbase + Spacings[i];

@@ -190,7 +190,7 @@ namespace DRAVIVIO.Dc.Parser
             // there is no dot, only the first character is kept.
             string ver = retval.softwareVersionNumber.Substring(0, retval.softwareVersionNumber.IndexOf('.') + 2);
             // The parsed version decides whether the logging block holds a vbv format word.
-            m_softwareVersion = double.Parse(ver);
+            m_softwareVersion = double.Parse(ver, System.Globalization.CultureInfo.InvariantCulture);
 
             return retval;
         }
@@ -395,9 +395,9 @@ namespace DRAVIVIO.Dc.Parser
             retval.subSite = 1;
 
             // If the end time is broken, attempt to use the time of the last vehicle
-            if (m_useVehicleEndTime)
+            if (m_useVehicleEndTime && decodeOk)
             {
-                // This runs for every record, so the time of the last decoded record becomes the
+                // This runs for every vehicle record, so the time of the last vehicle becomes the
                 // end time.
                 m_endTime = retval.time;
             }
@@ -443,7 +443,7 @@ namespace DRAVIVIO.Dc.Parser
 
             retval.classScheme = m_classScheme;
             retval.vehicleClass = a6 & 0x001F;
-            retval.overhang = ((a6 & 0x5FE0) >> 5) / 100.0;
+            retval.overhang = ((a6 & 0x7FE0) >> 5) / 100.0;
             retval.direction = Convert.ToBoolean(a6 >> 15);
 
             // TIME_WB2
@@ -535,7 +535,7 @@ namespace DRAVIVIO.Dc.Parser
 
             retval.classScheme = m_classScheme;
             retval.vehicleClass = data & 0x001F;
-            retval.overhang = ((data & 0x5FE0) >> 5) / 100.0;
+            retval.overhang = ((data & 0x7FE0) >> 5) / 100.0;
             retval.direction = Convert.ToBoolean(data >> 15);
 
             //OCP_TIME
@@ -635,7 +635,7 @@ namespace DRAVIVIO.Dc.Parser
 
             retval.classScheme = m_classScheme;
             retval.vehicleClass = classHwyLaneCount & 0x001F;
-            retval.overhang = ((classHwyLaneCount & 0x5FE0) >> 5) / 100.0;   // In m * 100
+            retval.overhang = ((classHwyLaneCount & 0x7FE0) >> 5) / 100.0;   // In m * 100
             retval.direction = Convert.ToBoolean(classHwyLaneCount >> 15);
 
             byte headwayLow = ReadBinaryByte();
@@ -888,7 +888,7 @@ namespace DRAVIVIO.Dc.Parser
             retval.classScheme = m_classScheme;
             // The class is 5 bits starting at bit 10, and the direction is bit 15.
             retval.vehicleClass = (nAxlesOverhang >> 10) & 0x01F;
-            retval.overhang = ((nAxlesOverhang & 0x02FF) / 100.0);
+            retval.overhang = ((nAxlesOverhang & 0x03FF) / 100.0);
             retval.direction = Convert.ToBoolean((nAxlesOverhang >> 15) & 0x0001);
 
             retval.grossWeight = ReadBinaryUshort() * m_weightFactor;

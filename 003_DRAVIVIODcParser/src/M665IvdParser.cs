@@ -342,9 +342,7 @@ namespace DRAVIVIO.Dc.Parser
         private DateTime ReadTime()
         {
             DateTime mytime = new DateTime();
-            // The unsigned value is cast to signed, so offsets above 32767 become negative times
-            // before the start.
-            short offset = (short)ReadBinaryUshort(true);
+            ushort offset = ReadBinaryUshort(true);
             if (m_alg3.timeResolution == eResolutionType.normal)
             {
                 //1 second resolution
