@@ -134,7 +134,8 @@ namespace DRAVIVIO.Tests
             string dat = Input("site.dat", TwoRecordDat(4711));
 
             var converter = new CADat(m_worker);
-            Assert.Empty(converter.Convert(dat));
+            using (File.OpenRead(dat))   // another program reads it too
+                Assert.Empty(converter.Convert(dat));
             Utils.Save("InsightJson", converter.SerialNumber.ToString(), converter.ProcessedFiles);
 
             var json = Json(File.ReadAllBytes(Docs("InsightJson", "4711", "site_2024-03-01_083002.json")));
@@ -153,6 +154,11 @@ namespace DRAVIVIO.Tests
             Assert.Equal(2, (int)v[1]["lane"]);
             Assert.Equal(2, (int)v[1]["direction"]);
             Assert.Equal(65.5, (double)v[1]["speed"]);
+
+            // Speed 0: no headway.
+            var stopped = new CADat(m_worker);
+            Assert.Empty(stopped.Convert(Input("stop.dat", CaBlock(2, 4711, (T0, 2, 0, 450, 150, 250, 0x00)))));
+            Assert.Equal(JTokenType.Null, Vehicles(stopped.ProcessedFiles.Values.Single())[0]["headway"].Type);
         }
 
         [Fact]
@@ -181,14 +187,19 @@ namespace DRAVIVIO.Tests
         [Fact]
         public void P1_CaDatHeaderFaultsAreReported()
         {
-            var noSerial = new CADat(m_worker);
+            var converter = new CADat(m_worker);
             Assert.Equal(new[] { "Unknown device serial number", "File contains no vehicle records" },
-                noSerial.Convert(Input("a.dat", TwoRecordDat(0))));
+                converter.Convert(Input("a.dat", TwoRecordDat(0))));
 
             var statistical = TwoRecordDat(1);
             statistical[4] = 4;
             Assert.Contains("Unsupported file identifer given", new CADat(m_worker).Convert(Input("b.dat", statistical)));
             Assert.Contains("Invalid file given", new CADat(m_worker).Convert(Input("c.dat", new byte[100])));
+
+            // An earlier file's errors and a cut file's records do not go with the next file.
+            Assert.Throws<EndOfStreamException>(() => converter.Convert(Input("cut.dat", TwoRecordDat(4711)[..^5])));
+            Assert.Empty(converter.Convert(Input("next.dat", TwoRecordDat(4711))));
+            Assert.Equal(2, Vehicles(converter.ProcessedFiles.Values.Single()).Count);
         }
 
         #endregion
@@ -259,13 +270,23 @@ namespace DRAVIVIO.Tests
             Assert.Equal(7, (int)values["2024-03-01T08:30:00"]["Channels"]["2"]["Vol"]);
             Assert.Equal(3, (int)values["2024-03-01T08:45:00"]["Channels"]["1"]["Vol"]);
             Assert.Equal(0, (int)values["2024-03-01T09:00:00"]["Channels"]["2"]["Vol"]);
+
+            // Two-hourly intervals; no end-of-vector line: the survey ends with the last interval.
+            Assert.Empty(new CADmp(m_worker).Convert(Input("slow.dmp", DmpHead.Replace("0015", "0120") + "5 7 3 4\n~120000 010324\n"), "UK"));
+            values = (JObject)Json(File.ReadAllBytes(Docs("InsightJsonBin", "UK12345678", "slow-0.json")))["BinInfo"]["BinData"]["DataValues"];
+            Assert.Equal(new[] { "2024-03-01T08:30:00", "2024-03-01T10:00:00" }, values.Properties().Select(p => p.Name));
+            Assert.Empty(new CADmp(m_worker).Convert(Input("open.dmp", DmpHead + "5 7 3 4\n\n"), "UK"));
+            Assert.Empty(new CADmp(m_worker).Convert(Input("cut.dmp", DmpHead + "5 7\n"), "UK"));
+            Assert.Equal("2024-03-01T09:00:00", (string)Json(File.ReadAllBytes(Docs("InsightJsonBin", "UK12345678", "open-0.json")))["EndSurvey"]);
         }
 
         [Fact]
         public void P3_OtherDmpFilesAreReported()
         {
             var converter = new CADmp(m_worker);
-            Assert.Equal(new[] { "Not a volumetric DMP file" }, converter.Convert(Input("c.dmp", DmpHead + "!12 3\n~090000 010324\n"), "UK"));
+            string counts = Input("c.dmp", DmpHead + "!12 3\n~090000 010324\n");
+            Assert.Equal(new[] { "Not a volumetric DMP file" }, converter.Convert(counts, "UK"));
+            File.Open(counts, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();   // closed again
             Assert.Equal(new[] { "Not a valid DMP file" }, converter.Convert(Input("d.dmp", "DMP\n{\n^\n1\n"), "UK"));
             Assert.Equal(new[] { "File too short" }, converter.Convert(Input("e.dmp", DmpHead), "UK"));
             Assert.False(Directory.Exists(Docs("InsightJsonBin")));

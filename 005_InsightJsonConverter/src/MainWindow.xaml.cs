@@ -68,6 +68,9 @@ namespace InsightJsonConverter
             lblSitePrefix.Visibility = Visibility.Collapsed;
             raw_file_select_btn.Content = "Select File";
             raw_file_label.Content = string.Empty;
+            // the earlier selection belongs to the earlier source type
+            m_Files.Clear();
+            translate_go.IsEnabled = false;
             // The window height is locked by setting MinHeight and MaxHeight to the same value;
             // each source type sets its own locked height.
             MinHeight = 450;
@@ -510,11 +513,11 @@ namespace InsightJsonConverter
         private List<(string, byte[])> ExtractZipFile(string zipPath, string? fileExtension = null)
         {
             // Returns (entry name, bytes) pairs. Entries of length zero, such as folder entries,
-            // are skipped. The extension check here is case sensitive and uses Name, while
-            // ZipFileContainsAny ignores case and uses FullName.
+            // are skipped. The extension check here uses Name, while ZipFileContainsAny uses
+            // FullName; both ignore case.
             List<(string, byte[])> _return = new List<(string, byte[])>();
             // Open the zip file for reading
-            using (FileStream zipFileStream = new FileStream(zipPath, FileMode.Open))
+            using (FileStream zipFileStream = new FileStream(zipPath, FileMode.Open, FileAccess.Read))
             {
                 using (ZipArchive zipArchive = new ZipArchive(zipFileStream, ZipArchiveMode.Read))
                 {
@@ -523,7 +526,7 @@ namespace InsightJsonConverter
                     {
                         // Only process files that match the extension
                         // Check if the file extension is valid
-                        if (fileExtension == null || entry.Name.EndsWith(fileExtension))
+                        if (fileExtension == null || entry.Name.EndsWith(fileExtension, StringComparison.OrdinalIgnoreCase))
                         {   // if the entry is not a dir.
                             if (entry.Length != 0)
                             {
@@ -555,7 +558,7 @@ namespace InsightJsonConverter
         private bool ZipFileContainsAny(string zipPath, string search)
         {
             // Open the zip file for reading
-            using (FileStream zipFileStream = new FileStream(zipPath, FileMode.Open))
+            using (FileStream zipFileStream = new FileStream(zipPath, FileMode.Open, FileAccess.Read))
             {
                 using (ZipArchive zipArchive = new ZipArchive(zipFileStream, ZipArchiveMode.Read))
                 {

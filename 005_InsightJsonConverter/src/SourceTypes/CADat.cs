@@ -106,8 +106,8 @@ namespace InsightJsonConverter.SourceTypes
         public CADat(BackgroundWorker bgworker)
         {
             worker = bgworker;
-            // Only construction initialises the fields, so m_error and m_processedFiles keep
-            // growing across repeated Convert calls on the same instance.
+            // Only construction initialises the fields, so m_processedFiles keeps growing across
+            // repeated Convert calls on the same instance.
             Inint();
         }
 
@@ -120,6 +120,11 @@ namespace InsightJsonConverter.SourceTypes
         {
             // The path is kept so error and progress messages can name the file being parsed.
             file = filepath;
+            // A new error list for each file; records left by a call that threw are dropped, and
+            // per-record progress is on again after a site conversion.
+            m_error = new List<string>();
+            data_entries.Clear();
+            m_singleFile = true;
             openFile(file);
 
             // This also catches a file whose header failed validation, because ParseData returns
@@ -153,13 +158,14 @@ namespace InsightJsonConverter.SourceTypes
                 try
                 {
                     file = fileName;
+                    int recordsBefore = data_entries.Count;
                     // A failing file is recorded and skipped, but records it already added to
                     // data_entries before throwing remain and are still built below.
                     readFileData(fileName, data);
 
-                    // data_entries is shared across files, so after the first file with records
-                    // this check no longer fires for later empty files.
-                    if (!data_entries.Any())
+                    // data_entries is shared across files, so this file's records are those it
+                    // added.
+                    if (data_entries.Count == recordsBefore)
                     {
                         m_error.Add("File contains no vehicle records - " + fileName);
                     }
@@ -224,7 +230,7 @@ namespace InsightJsonConverter.SourceTypes
             // Reset so a non-RTV file never carries over the packet count of an earlier RTV file.
             m_blocks = 0;
 
-            using FileStream stream = File.Open(filepath, FileMode.Open);
+            using FileStream stream = File.OpenRead(filepath);
             using BinaryReader reader = new BinaryReader(stream, Encoding.UTF8, false);
 
             // An RTV file has its own preamble and then one or more C&A blocks, each with a full
@@ -463,6 +469,8 @@ namespace InsightJsonConverter.SourceTypes
             var realDateTime = DateTime.MinValue;
 
             long i = 0;
+            // Progress counts this block's entries against its num_of_entries.
+            completed_entries = 0;
 
             // The reader has no end-of-stream check, so a count larger than the data makes
             // BinaryReader throw EndOfStreamException out of the loop.
@@ -707,7 +715,7 @@ namespace InsightJsonConverter.SourceTypes
         /// <returns>Nullable double</returns>
         private double? calculateHeadway(double? gap, double? length, double? speed)
         {
-            if (gap == null || length == null || speed == null) return null;
+            if (gap == null || length == null || speed == null || speed == 0) return null;
             // Speed times 27.777778 turns km/h into cm/s, so length must be in centimetres, e.g.
             // gap 1.5, length 450, speed 90 gives 1.5 + 450 / 2500 = 1.68.
             return Math.Round((double)(gap + (length / (speed * 27.777778))), 2);

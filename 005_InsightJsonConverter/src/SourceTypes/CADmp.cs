@@ -57,6 +57,8 @@ namespace InsightJsonConverter.SourceTypes
                 m_error.Add(ex.Message);
                 return m_error;
             }
+            // Closes the file on every return below.
+            using StreamReader fileReader = reader;
             var firstline = reader.ReadLine();
             var secondline = reader.ReadLine();
             var line = reader.ReadLine();
@@ -133,7 +135,8 @@ namespace InsightJsonConverter.SourceTypes
             {
                 var dataFile = CreateDataFile(
                     siteNo, timeOfFirstVector,
-                    DateTime.ParseExact(line.Substring(1, 13), "HHmmss ddMMyy", CultureInfo.InvariantCulture),
+                    // Without an end-of-vector line the survey ends with the last interval read.
+                    line.StartsWith('~') ? DateTime.ParseExact(line.Substring(1, 13), "HHmmss ddMMyy", CultureInfo.InvariantCulture) : currentTimestamp,
                     new List<DataCombine> { new DataCombine { DataType = 1, DataTypeName = "Volume", Matrix = false } },
                     channels, interval, chunk);
 
@@ -176,8 +179,8 @@ namespace InsightJsonConverter.SourceTypes
 
         /// <summary>
         /// Snaps to the next interval boundary within the hour, e.g. 10:07 with a 15-minute
-        /// interval gives 10:15 and 10:50 gives 11:00; an interval that does not divide 60 may
-        /// never reach 60 and would give an invalid minute.
+        /// interval gives 10:15 and 10:50 gives 11:00; a longer interval counts on from the hour,
+        /// e.g. 08:30 with 120 minutes gives 10:00.
         /// </summary>
         private DateTime GetNextInterval(DateTime dateTime, int interval)
         {
@@ -186,7 +189,7 @@ namespace InsightJsonConverter.SourceTypes
             {
                 return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, 0, 0).AddHours(1);
             }
-            return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, nextMinute, 0);
+            return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, 0, 0).AddMinutes(nextMinute);
         }
 
     }
