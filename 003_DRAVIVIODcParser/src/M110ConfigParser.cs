@@ -79,14 +79,13 @@ namespace DRAVIVIO.Dc.Parser
                 return string.Empty;
 
             StringBuilder sb = new StringBuilder();
-            // The tag is encoded as an XML name and the value escaped as XML text.
+            // Double quotes are stripped from both tag and value, e.g. name="x" becomes
+            // <name>x</name>; then the tag is encoded as an XML name and the value escaped as XML
+            // text.
             string elem = XmlConvert.EncodeLocalName(Clean(elem_val[0]).Trim());
             sb.AppendFormat("<{0}>", elem);
             sb.Append(System.Security.SecurityElement.Escape(Clean(elem_val[1])));
             sb.AppendFormat("</{0}>", elem);
-            // Double quotes are stripped from both tag and value, e.g. name="x" becomes
-            // <name>x</name>.
-            sb.Replace("\"", String.Empty);
             return sb.ToString();
         }
 
