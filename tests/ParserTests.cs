@@ -164,8 +164,7 @@ namespace DRAVIVIO.Tests
         }
 
         // Also catches mended slips: the time was built hour:second:minute, the gap (5000 cm at
-        // 50 km/h) came out as 2777.78 instead of 3.6 s, 16-bit axle spacings read one too few,
-        // and the vehicles were numbered up from the header's largest serial number.
+        // 50 km/h) came out as 2777.78 instead of 3.6 s, and 16-bit axle spacings read one too few.
         [Fact]
         public void IxlaNoVbvGivesInsightJson()
         {
@@ -196,7 +195,7 @@ namespace DRAVIVIO.Tests
             Assert.Contains("\"timestamp\":\"2024-05-01T08:42:07.000Z\"", text);
             JObject json = JObject.Parse(text);
             Assert.Equal("1234", (string)json["external_id"]);
-            Assert.Equal(new[] { 499, 500 }, json["vehicles"].Select(v => (int)v["vehicleId"]));
+            Assert.Equal(new[] { 500, 501 }, json["vehicles"].Select(v => (int)v["vehicleId"]));
             JToken vehicle = json["vehicles"].First();
             Assert.Equal(1, (int)vehicle["class"]);
             Assert.Equal(1, (int)vehicle["lane"]);

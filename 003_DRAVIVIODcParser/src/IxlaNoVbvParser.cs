@@ -144,14 +144,6 @@ namespace DRAVIVIO.Dc.Parser
                         break;
                 }
             } while (currentPosition < hdr.VehicleBytes);
-
-            // The header holds the largest serial number, so the last vehicle takes it.
-            for (int i = 0; i < m_records.Count; i++)
-            {
-                var vehicle = (DRAVIVIO.Interfaces.Dc.Internal.DravivioVehicleData)m_records[i];
-                vehicle.vehicleNumber -= m_records.Count - 1;
-                m_records[i] = vehicle;
-            }
         }
 
         private void GpsClass(ulong deviceId)
