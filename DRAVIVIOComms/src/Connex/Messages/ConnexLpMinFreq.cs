@@ -1,5 +1,6 @@
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using DRAVIVIO.Interfaces.Device.Connex;
 using DRAVIVIO.Framework.Messaging;
 
@@ -12,7 +13,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexLpMinFreq : ConnexBase
     {
-        public ConnexLpMinFreq() : base(815, "lpminfreq", "show")
+        public ConnexLpMinFreq() : base(MiCodes.iLpMinFreq, "lpminfreq", "show")
         {
         }
 

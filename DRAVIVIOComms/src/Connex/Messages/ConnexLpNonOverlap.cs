@@ -141,7 +141,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     internal class ConnexLpNonOverlapChassis : ConnexBase
     {
-        public ConnexLpNonOverlapChassis() : base(780, "lpnonoverlap_chassis", "show")
+        public ConnexLpNonOverlapChassis() : base(MiCodes.iLpNonOverlap, "lpnonoverlap_chassis", "show")
         {
         }
 
@@ -178,7 +178,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     internal class ConnexLpNonOverlapOn : ConnexBase
     {
-        public ConnexLpNonOverlapOn() : base(780, "lpnonoverlap_on", "show")
+        public ConnexLpNonOverlapOn() : base(MiCodes.iLpNonOverlap, "lpnonoverlap_on", "show")
         {
         }
 
@@ -211,7 +211,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     internal class ConnexLpNonOverlapTime : ConnexBase
     {
         public ConnexLpNonOverlapTime()
-            : base(780, "lpnonoverlap_time", "show")
+            : base(MiCodes.iLpNonOverlap, "lpnonoverlap_time", "show")
         {
         }
 

@@ -10,7 +10,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexLpSensors : ConnexBase
     {
-        public ConnexLpSensors() : base(1312, "lpsensors", "show")
+        public ConnexLpSensors() : base(ConnexMiCodes.iSensors, "lpsensors", "show")
         {
         }
 

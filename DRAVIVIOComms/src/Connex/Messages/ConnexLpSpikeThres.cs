@@ -1,5 +1,6 @@
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using DRAVIVIO.Interfaces.Device.Connex;
 using DRAVIVIO.Framework.Messaging;
 
@@ -11,7 +12,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexLpSpikeThres : ConnexBase
     {
-        public ConnexLpSpikeThres() : base(797, "lpspikethres", "show")
+        public ConnexLpSpikeThres() : base(MiCodes.iLpSpikeThres, "lpspikethres", "show")
         {
         }
 

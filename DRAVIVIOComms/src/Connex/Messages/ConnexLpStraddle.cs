@@ -158,7 +158,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     internal class ConnexLpStraddleChassis : ConnexBase
     {
-        public ConnexLpStraddleChassis() : base(781, "lpstraddle_chassis", "show")
+        public ConnexLpStraddleChassis() : base(MiCodes.iLpStraddle, "lpstraddle_chassis", "show")
         {
         }
 
@@ -194,7 +194,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     internal class ConnexLpStraddleLength : ConnexBase
     {
-        public ConnexLpStraddleLength() : base(781, "lpstraddle_length", "show")
+        public ConnexLpStraddleLength() : base(MiCodes.iLpStraddle, "lpstraddle_length", "show")
         {
         }
 
@@ -226,7 +226,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     internal class ConnexLpStraddleOn : ConnexBase
     {
-        public ConnexLpStraddleOn() : base(781, "lpstraddle_on", "show")
+        public ConnexLpStraddleOn() : base(MiCodes.iLpStraddle, "lpstraddle_on", "show")
         {
         }
 
@@ -259,7 +259,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     internal class ConnexLpStraddleTime : ConnexBase
     {
         public ConnexLpStraddleTime()
-            : base(781, "lpstraddle_time", "show")
+            : base(MiCodes.iLpStraddle, "lpstraddle_time", "show")
         {
         }
 

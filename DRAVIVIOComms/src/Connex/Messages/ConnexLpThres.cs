@@ -1,4 +1,5 @@
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using DRAVIVIO.Interfaces.Device.Connex;
 using System.Collections.Generic;
 using DRAVIVIO.Framework.Messaging;
@@ -11,7 +12,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexLpThres : ConnexBase
     {
-        public ConnexLpThres() : base(770, "lpthres", "show")
+        public ConnexLpThres() : base(MiCodes.iLpThres, "lpthres", "show")
         {
         }
 

@@ -1,5 +1,6 @@
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using DRAVIVIO.Interfaces.Device.Connex;
 using DRAVIVIO.Framework.Messaging;
 
@@ -10,7 +11,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexLpTuningTime : ConnexBase
     {
-        public ConnexLpTuningTime() : base(817, "lptuningtime", "show")
+        public ConnexLpTuningTime() : base(MiCodes.iLpTuningTime, "lptuningtime", "show")
         {
         }
 

@@ -1,5 +1,6 @@
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using DRAVIVIO.Interfaces.Device.Connex;
 using DRAVIVIO.Framework.Messaging;
 
@@ -11,7 +12,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexLpUnders : ConnexBase
     {
-        public ConnexLpUnders() : base(774, "lpunders", "show")
+        public ConnexLpUnders() : base(MiCodes.iLpUnders, "lpunders", "show")
         {
         }
 

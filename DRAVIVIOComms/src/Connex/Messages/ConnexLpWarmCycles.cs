@@ -11,7 +11,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexLpWarmCycles : ConnexBase
     {
-        public ConnexLpWarmCycles() : base(1311, "lpwarmcycles", "show")
+        public ConnexLpWarmCycles() : base(ConnexMiCodes.iLpWarmCycles, "lpwarmcycles", "show")
         {
         }
 

@@ -11,7 +11,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexMdmRat : ConnexBase
     {
-        public ConnexMdmRat() : base(1302, "mdmrat", "show")
+        public ConnexMdmRat() : base(ConnexMiCodes.iMdmRat, "mdmrat", "show")
         {
         }
 

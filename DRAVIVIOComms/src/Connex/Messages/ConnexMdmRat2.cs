@@ -11,7 +11,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexMdmRat2 : ConnexBase
     {
-        public ConnexMdmRat2() : base(1303, "mdmrat2", "show")
+        public ConnexMdmRat2() : base(ConnexMiCodes.iMdmRat2, "mdmrat2", "show")
         {
         }
 

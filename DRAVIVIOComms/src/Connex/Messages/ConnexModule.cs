@@ -11,7 +11,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
     /// </summary>
     public class ConnexModule : ConnexBase
     {
-        public ConnexModule() : base(1298, "module", null)
+        public ConnexModule() : base(ConnexMiCodes.iModule, "module", null)
         {
         }
 
