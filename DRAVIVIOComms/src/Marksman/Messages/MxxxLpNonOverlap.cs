@@ -18,7 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             // With no payload this is a query for the current non-overlap settings under code 780,
             // the same code the set form and the decoder use.
-            MessageData retVal = new MessageData() { MiCode = 780, sequenceNum = 0 };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpNonOverlap, sequenceNum = 0 };
             return retVal;
         }
 
@@ -32,13 +32,13 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             AddUshort( data.chassisValue ) ;
             AddUshort( data.time ) ;
 
-            MessageData retVal = new MessageData() { MiCode = 780, sequenceNum = 0, data = GetBinary() };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpNonOverlap, sequenceNum = 0, data = GetBinary() };
             return retVal;
         }
 
         public LoopNonOverlappedData DecodeData(MessageData data)
         {
-            if (data.MiCode != 780)
+            if (data.MiCode != MiCodes.iLpNonOverlap)
             {
                 throw new System.Exception("Wrong MI Code received!");
             }

@@ -1,4 +1,5 @@
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using System;
 
 
@@ -17,7 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload; the set form and decoder share code 775.
-            MessageData retVal = new MessageData() { MiCode = 775, sequenceNum = 0 };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpOvers, sequenceNum = 0 };
             return retVal;
         }
 
@@ -27,14 +28,14 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The payload is exactly one byte, so loop overs range only 0 to 255.
             AddByte( loopOvers ) ;
 
-            MessageData retVal = new MessageData() { MiCode = 775, sequenceNum = 0, data = GetBinary() };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpOvers, sequenceNum = 0, data = GetBinary() };
             return retVal;
         }
 
         public byte DecodeData(MessageData data)
         {
             // Rejects any message not coded 775 before reading the payload as a loop overs byte.
-            if (data.MiCode != 775)
+            if (data.MiCode != MiCodes.iLpOvers)
             {
                 throw new System.Exception("Wrong MI Code received!");
             }

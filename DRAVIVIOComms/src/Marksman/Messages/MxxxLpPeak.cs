@@ -1,4 +1,5 @@
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using System;
 
 
@@ -17,7 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload; 789 must match the set form and the decoder.
-            MessageData retVal = new MessageData() { MiCode = 789, sequenceNum = 0 };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeak, sequenceNum = 0 };
             return retVal;
         }
 
@@ -27,14 +28,14 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The single byte is the whole payload, so the peak is limited to 0 to 255.
             AddByte( loopPeak ) ;
 
-            MessageData retVal = new MessageData() { MiCode = 789, sequenceNum = 0, data = GetBinary() };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeak, sequenceNum = 0, data = GetBinary() };
             return retVal;
         }
 
         public byte DecodeData(MessageData data)
         {
             // Only messages coded 789 are read as a peak byte.
-            if (data.MiCode != 789)
+            if (data.MiCode != MiCodes.iLpPeak)
             {
                 throw new System.Exception("Wrong MI Code received!");
             }

@@ -1,4 +1,5 @@
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using System;
 using System.Collections.Generic;
 
@@ -18,7 +19,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload under code 809.
-            MessageData retVal = new MessageData() { MiCode = 809, sequenceNum = 0 };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeakThres, sequenceNum = 0 };
             return retVal;
         }
 
@@ -32,13 +33,13 @@ namespace DRAVIVIO.Comms.Marksman.Messages
                 AddByte( sitem ) ;
             }
             
-            MessageData retVal = new MessageData() { MiCode = 809, sequenceNum = 0, data = GetBinary() };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeakThres, sequenceNum = 0, data = GetBinary() };
             return retVal;
         }
 
         public List<byte> DecodeData(MessageData data)
         {
-            if (data.MiCode != 809)
+            if (data.MiCode != MiCodes.iLpPeakThres)
             {
                 throw new System.Exception("Wrong MI Code received!");
             }

@@ -1,4 +1,5 @@
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using System;
 
 
@@ -17,7 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload under code 794.
-            MessageData retVal = new MessageData() { MiCode = 794, sequenceNum = 0 };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPositive, sequenceNum = 0 };
             return retVal;
         }
 
@@ -27,13 +28,13 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The time goes out as two bytes, so values from 0 to 65535 ms fit.
             AddUshort( timeInMilliSeconds ) ;
 
-            MessageData retVal = new MessageData() { MiCode = 794, sequenceNum = 0, data = GetBinary() };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPositive, sequenceNum = 0, data = GetBinary() };
             return retVal;
         }
 
         public UInt16 DecodeData(MessageData data)
         {
-            if (data.MiCode != 794)
+            if (data.MiCode != MiCodes.iLpPositive)
             {
                 throw new System.Exception("Wrong MI Code received!");
             }

@@ -1,4 +1,5 @@
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using System;
 using System.Collections.Generic;
 
@@ -18,7 +19,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload under code 788.
-            MessageData retVal = new MessageData() { MiCode = 788, sequenceNum = 0 };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpRef, sequenceNum = 0 };
             return retVal;
         }
 
@@ -35,13 +36,13 @@ namespace DRAVIVIO.Comms.Marksman.Messages
                 AddUint( sitem ) ;
             }
             
-            MessageData retVal = new MessageData() { MiCode = 788, sequenceNum = 0, data = GetBinary() };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpRef, sequenceNum = 0, data = GetBinary() };
             return retVal;
         }
 
         public List<uint> DecodeData(MessageData data)
         {
-            if (data.MiCode != 788)
+            if (data.MiCode != MiCodes.iLpRef)
             {
                 throw new System.Exception("Wrong MI Code received!");
             }

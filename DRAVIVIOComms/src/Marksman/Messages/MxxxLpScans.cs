@@ -1,4 +1,5 @@
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using System;
 
 
@@ -17,7 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload; 778 must match the set form and the decoder.
-            MessageData retVal = new MessageData() { MiCode = 778, sequenceNum = 0 };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpScans, sequenceNum = 0 };
             return retVal;
         }
 
@@ -27,14 +28,14 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The scan time is sent as a single byte, so 0 to 255.
             AddByte( loopScanTime ) ;
 
-            MessageData retVal = new MessageData() { MiCode = 778, sequenceNum = 0, data = GetBinary() };
+            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpScans, sequenceNum = 0, data = GetBinary() };
             return retVal;
         }
 
         public byte DecodeData(MessageData data)
         {
             // Rejects any message not coded 778 before reading the scan-time byte.
-            if (data.MiCode != 778)
+            if (data.MiCode != MiCodes.iLpScans)
             {
                 throw new System.Exception("Wrong MI Code received!");
             }
