@@ -23,7 +23,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x451;
+            md.MiCode = MiCodes.iIvdSlackPeriod;
             md.sequenceNum = 0;
 
             return md;
@@ -43,7 +43,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x451;
+            md.MiCode = MiCodes.iIvdSlackPeriod;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -54,7 +54,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             // Decoding a payload under the wrong code would read unrelated bytes as these fields,
             // so it is refused before any read.
-            if( data.MiCode != 0x451 )
+            if( data.MiCode != MiCodes.iIvdSlackPeriod )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -82,7 +82,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x454;
+            md.MiCode = MiCodes.iIvdVehicleFilter;
             md.sequenceNum = 0;
 
             return md;
@@ -102,7 +102,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x454;
+            md.MiCode = MiCodes.iIvdVehicleFilter;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -111,7 +111,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public VehicleFilterData DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x454 )
+            if( data.MiCode != MiCodes.iIvdVehicleFilter )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -140,7 +140,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x452;
+            md.MiCode = MiCodes.iIvdVehicleRecordFormat;
             md.sequenceNum = 0;
 
             return md;
@@ -157,7 +157,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x452;
+            md.MiCode = MiCodes.iIvdVehicleRecordFormat;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -166,7 +166,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public eIvdRecordFormat DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x452 )
+            if( data.MiCode != MiCodes.iIvdVehicleRecordFormat )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -189,7 +189,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         /// </summary>
         public List<IvdRecordDefinitionData> DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x455 )
+            if( data.MiCode != MiCodes.iIvdRecordDefinition )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }

@@ -1,5 +1,6 @@
 using DRAVIVIO.Comms;
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x211;
+            md.MiCode = MiCodes.iLengthBins;
             md.sequenceNum = 0;
 
             return md;
@@ -43,7 +44,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x211;
+            md.MiCode = MiCodes.iLengthBins;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -52,7 +53,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public List<ushort> DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x211 )
+            if( data.MiCode != MiCodes.iLengthBins )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }

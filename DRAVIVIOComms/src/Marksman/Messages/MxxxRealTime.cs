@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DRAVIVIO.Interfaces.Device;
+using DRAVIVIO.Interfaces.Device.Marksman;
 using DRAVIVIO.Comms;
 
 namespace DRAVIVIO.Comms.Marksman.Messages
@@ -16,7 +17,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x101;
+            md.MiCode = MiCodes.iLocation;
             md.sequenceNum = 0;
 
             return md;
@@ -33,7 +34,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x101;
+            md.MiCode = MiCodes.iLocation;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -42,7 +43,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public string DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x101 )
+            if( data.MiCode != MiCodes.iLocation )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -71,7 +72,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             ResetWriteBuffer();
 
-            AddUshort( 0x0011 );
+            AddUshort( MiCodes.iLoopPresenceRequest );
 
             md.sequenceNum = 0;
             md.data = GetBinary();
@@ -94,7 +95,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             LoadBinary( data );
 
             // The first ushort must be the reply code 0x12 before the bitmap that follows is read.
-            if( ReadBinaryUshort( false ) != 0x12 )
+            if( ReadBinaryUshort( false ) != MiCodes.iLoopPresenceReply )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -139,7 +140,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             MessageData md;
             md = new MessageData();
 
-            md.MiCode = 0x57;
+            md.MiCode = MiCodes.iLowBatteryReportingLevel;
             md.sequenceNum = 0;
 
             return md;
@@ -154,7 +155,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             MessageData md;
             md = new MessageData();
 
-            md.MiCode = 0x57;
+            md.MiCode = MiCodes.iLowBatteryReportingLevel;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -163,7 +164,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public byte DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x57 )
+            if( data.MiCode != MiCodes.iLowBatteryReportingLevel )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -190,7 +191,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
             ResetWriteBuffer();
-            AddUshort( 0x0416 );
+            AddUshort( MiCodes.iLoopEdgeReportInterval );
 
             md.sequenceNum = 0;
             md.data = GetBinary();
@@ -207,7 +208,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             MessageData md;
 
             ResetWriteBuffer();
-            AddUshort( 0x0416 );
+            AddUshort( MiCodes.iLoopEdgeReportInterval );
 
             AddByte( seconds );
 
@@ -223,7 +224,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             LoadBinary( data );
 
             // The code must be checked first, because the seconds byte only follows it.
-            if( ReadBinaryUshort( false ) != 0x0416 )
+            if( ReadBinaryUshort( false ) != MiCodes.iLoopEdgeReportInterval )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }

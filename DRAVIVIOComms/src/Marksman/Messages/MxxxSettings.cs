@@ -18,7 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x30f;
+            md.MiCode = MiCodes.iLpAdj;
             md.sequenceNum = 0;
 
             return md;
@@ -42,7 +42,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x30f;
+            md.MiCode = MiCodes.iLpAdj;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -51,7 +51,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public List<SByte> DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x30f )
+            if( data.MiCode != MiCodes.iLpAdj )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -84,7 +84,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x324;
+            md.MiCode = MiCodes.iLpBicThres;
             md.sequenceNum = 0;
 
             return md;
@@ -103,7 +103,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x324;
+            md.MiCode = MiCodes.iLpBicThres;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -112,7 +112,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public List<byte> DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x324 )
+            if( data.MiCode != MiCodes.iLpBicThres )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -143,7 +143,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x305;
+            md.MiCode = MiCodes.iLpCalc;
             md.sequenceNum = 0;
 
             return md;
@@ -160,7 +160,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x305;
+            md.MiCode = MiCodes.iLpCalc;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -169,7 +169,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public eLoopCalculation DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x305 )
+            if( data.MiCode != MiCodes.iLpCalc )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -190,7 +190,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x333;
+            md.MiCode = MiCodes.iLpCardMode;
             md.sequenceNum = 0;
 
             return md;
@@ -207,7 +207,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x333;
+            md.MiCode = MiCodes.iLpCardMode;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -216,7 +216,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public eMlldCardMode DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x333 )
+            if( data.MiCode != MiCodes.iLpCardMode )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -238,7 +238,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x303;
+            md.MiCode = MiCodes.iLpCycles;
             md.sequenceNum = 0;
 
             return md;
@@ -260,7 +260,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x303;
+            md.MiCode = MiCodes.iLpCycles;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -269,7 +269,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public List<byte> DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x303 )
+            if( data.MiCode != MiCodes.iLpCycles )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -298,7 +298,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x316;
+            md.MiCode = MiCodes.iLpDip;
             md.sequenceNum = 0;
 
             return md;
@@ -315,7 +315,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x316;
+            md.MiCode = MiCodes.iLpDip;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -324,7 +324,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public byte DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x316 )
+            if( data.MiCode != MiCodes.iLpDip )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -347,7 +347,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x304;
+            md.MiCode = MiCodes.iLpDiv;
             md.sequenceNum = 0;
 
             return md;
@@ -366,7 +366,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x304;
+            md.MiCode = MiCodes.iLpDiv;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -375,7 +375,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public List<byte> DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x304 )
+            if( data.MiCode != MiCodes.iLpDiv )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -406,7 +406,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x319;
+            md.MiCode = MiCodes.iLpDrift;
             md.sequenceNum = 0;
 
             return md;
@@ -420,7 +420,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x319;
+            md.MiCode = MiCodes.iLpDrift;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -429,7 +429,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public ushort DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x319 )
+            if( data.MiCode != MiCodes.iLpDrift )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -451,7 +451,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x32a;
+            md.MiCode = MiCodes.iLpEovAdjust;
             md.sequenceNum = 0;
 
             return md;
@@ -466,7 +466,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x32a;
+            md.MiCode = MiCodes.iLpEovAdjust;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -475,7 +475,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public bool DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x32a )
+            if( data.MiCode != MiCodes.iLpEovAdjust )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -496,7 +496,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x308;
+            md.MiCode = MiCodes.iLpFaultMode;
             md.sequenceNum = 0;
 
             return md;
@@ -513,7 +513,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x308;
+            md.MiCode = MiCodes.iLpFaultMode;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -522,7 +522,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public eLoopFaultMode DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x308 )
+            if( data.MiCode != MiCodes.iLpFaultMode )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -542,7 +542,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x309;
+            md.MiCode = MiCodes.iLpFaultTime;
             md.sequenceNum = 0;
 
             return md;
@@ -560,7 +560,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x309;
+            md.MiCode = MiCodes.iLpFaultTime;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -569,7 +569,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public ushort DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x309 )
+            if( data.MiCode != MiCodes.iLpFaultTime )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -591,7 +591,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x30b;
+            md.MiCode = MiCodes.iLpFreq;
             md.sequenceNum = 0;
 
             return md;
@@ -606,7 +606,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x30b;
+            md.MiCode = MiCodes.iLpFreq;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -615,7 +615,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public LoopFrequencyData DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x30b )
+            if( data.MiCode != MiCodes.iLpFreq )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -642,7 +642,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x330;
+            md.MiCode = MiCodes.iLpFreqRange;
             md.sequenceNum = 0;
 
             return md;
@@ -658,7 +658,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x330;
+            md.MiCode = MiCodes.iLpFreqRange;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -667,7 +667,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public ushort DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x330 )
+            if( data.MiCode != MiCodes.iLpFreqRange )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -689,7 +689,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x301;
+            md.MiCode = MiCodes.iLpHold;
             md.sequenceNum = 0;
 
             return md;
@@ -703,7 +703,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x301;
+            md.MiCode = MiCodes.iLpHold;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -712,7 +712,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public ushort DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x301 )
+            if( data.MiCode != MiCodes.iLpHold )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -735,7 +735,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x107;
+            md.MiCode = MiCodes.iLpLens;
             md.sequenceNum = 0;
 
             return md;
@@ -758,7 +758,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x107;
+            md.MiCode = MiCodes.iLpLens;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -767,7 +767,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public List<ushort> DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x107 )
+            if( data.MiCode != MiCodes.iLpLens )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -800,7 +800,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x32e;
+            md.MiCode = MiCodes.iLpMaxFreq;
             md.sequenceNum = 0;
 
             return md;
@@ -816,7 +816,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x32e;
+            md.MiCode = MiCodes.iLpMaxFreq;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -825,7 +825,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public ushort DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x32e )
+            if( data.MiCode != MiCodes.iLpMaxFreq )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -845,7 +845,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x32f;
+            md.MiCode = MiCodes.iLpMinFreq;
             md.sequenceNum = 0;
 
             return md;
@@ -861,7 +861,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x32f;
+            md.MiCode = MiCodes.iLpMinFreq;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -870,7 +870,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public ushort DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x32f )
+            if( data.MiCode != MiCodes.iLpMinFreq )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
@@ -892,7 +892,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             MessageData md = new MessageData();
 
-            md.MiCode = 0x300;
+            md.MiCode = MiCodes.iLpMode;
             md.sequenceNum = 0;
 
             return md;
@@ -906,7 +906,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             MessageData md = new MessageData();
 
-            md.MiCode = 0x300;
+            md.MiCode = MiCodes.iLpMode;
             md.sequenceNum = 0;
             md.data = GetBinary();
 
@@ -915,7 +915,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
         public eLoopMode DecodeData( MessageData data )
         {
-            if( data.MiCode != 0x300 )
+            if( data.MiCode != MiCodes.iLpMode )
             {
                 throw new Exception( "Wrong MI Code received!" );
             }
