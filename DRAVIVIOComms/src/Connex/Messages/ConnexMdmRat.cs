@@ -22,7 +22,7 @@ namespace DRAVIVIO.Comms.Connex.Messages
 
         public MessageData EncodeData(byte rat)
         {
-            return EncodeDataValue((ushort)rat);
+            return EncodeDataValue(rat);
         }
 
         public byte DecodeData(MessageData data)

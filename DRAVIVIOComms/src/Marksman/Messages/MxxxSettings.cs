@@ -98,7 +98,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             foreach( byte loop in loopValues )
             {
-                AddByte( (byte)loop );
+                AddByte( loop );
             }
 
             MessageData md = new MessageData();
@@ -255,7 +255,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             foreach( byte loop in loopValues )
             {
-                AddByte( (byte)loop );
+                AddByte( loop );
             }
 
             MessageData md = new MessageData();
@@ -361,7 +361,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
 
             foreach( byte loop in loopValues )
             {
-                AddByte( (byte)loop );
+                AddByte( loop );
             }
 
             MessageData md = new MessageData();
