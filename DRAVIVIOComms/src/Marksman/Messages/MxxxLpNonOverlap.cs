@@ -18,8 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         {
             // With no payload this is a query for the current non-overlap settings under code 780,
             // the same code the set form and the decoder use.
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpNonOverlap, sequenceNum = 0 };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpNonOverlap, sequenceNum = 0 };
         }
 
         public MessageData EncodeData(LoopNonOverlappedData data )
@@ -32,8 +31,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             AddUshort( data.chassisValue ) ;
             AddUshort( data.time ) ;
 
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpNonOverlap, sequenceNum = 0, data = GetBinary() };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpNonOverlap, sequenceNum = 0, data = GetBinary() };
         }
 
         public LoopNonOverlappedData DecodeData(MessageData data)

@@ -18,8 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload; the set form and decoder share code 775.
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpOvers, sequenceNum = 0 };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpOvers, sequenceNum = 0 };
         }
 
         public MessageData EncodeData(byte loopOvers )
@@ -28,8 +27,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The payload is exactly one byte, so loop overs range only 0 to 255.
             AddByte( loopOvers ) ;
 
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpOvers, sequenceNum = 0, data = GetBinary() };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpOvers, sequenceNum = 0, data = GetBinary() };
         }
 
         public byte DecodeData(MessageData data)
@@ -41,9 +39,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             }
             
             LoadBinary(data.data);
-            byte structData = ReadBinaryByte();
-            
-            return structData;
+            return ReadBinaryByte();
         }
     }
 }

@@ -18,8 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload; 789 must match the set form and the decoder.
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeak, sequenceNum = 0 };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpPeak, sequenceNum = 0 };
         }
 
         public MessageData EncodeData(byte loopPeak )
@@ -28,8 +27,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The single byte is the whole payload, so the peak is limited to 0 to 255.
             AddByte( loopPeak ) ;
 
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeak, sequenceNum = 0, data = GetBinary() };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpPeak, sequenceNum = 0, data = GetBinary() };
         }
 
         public byte DecodeData(MessageData data)
@@ -41,9 +39,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             }
             
             LoadBinary(data.data);
-            byte structData = ReadBinaryByte();
-            
-            return structData;
+            return ReadBinaryByte();
         }
     }
 }

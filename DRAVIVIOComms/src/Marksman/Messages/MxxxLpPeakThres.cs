@@ -19,8 +19,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload under code 809.
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeakThres, sequenceNum = 0 };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpPeakThres, sequenceNum = 0 };
         }
 
         public MessageData EncodeData(List<byte> thresholds )
@@ -33,8 +32,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
                 AddByte( sitem ) ;
             }
             
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPeakThres, sequenceNum = 0, data = GetBinary() };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpPeakThres, sequenceNum = 0, data = GetBinary() };
         }
 
         public List<byte> DecodeData(MessageData data)

@@ -18,8 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload under code 794.
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPositive, sequenceNum = 0 };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpPositive, sequenceNum = 0 };
         }
 
         public MessageData EncodeData(UInt16 timeInMilliSeconds )
@@ -28,8 +27,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The time goes out as two bytes, so values from 0 to 65535 ms fit.
             AddUshort( timeInMilliSeconds ) ;
 
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpPositive, sequenceNum = 0, data = GetBinary() };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpPositive, sequenceNum = 0, data = GetBinary() };
         }
 
         public UInt16 DecodeData(MessageData data)
@@ -42,9 +40,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             LoadBinary(data.data);
             // Reads the ushort with the same false flag as the other decoders, matching the byte
             // order AddUshort writes.
-            UInt16 structData = ReadBinaryUshort(false) ;
-            
-            return structData;
+            return ReadBinaryUshort(false) ;
         }
     }
 }

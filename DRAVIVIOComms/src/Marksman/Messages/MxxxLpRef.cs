@@ -19,8 +19,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload under code 788.
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpRef, sequenceNum = 0 };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpRef, sequenceNum = 0 };
         }
 
         public MessageData EncodeData(List<uint> loopValues )
@@ -36,8 +35,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
                 AddUint( sitem ) ;
             }
             
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpRef, sequenceNum = 0, data = GetBinary() };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpRef, sequenceNum = 0, data = GetBinary() };
         }
 
         public List<uint> DecodeData(MessageData data)

@@ -18,8 +18,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
         public MessageData EncodeData()
         {
             // Query form with no payload; 778 must match the set form and the decoder.
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpScans, sequenceNum = 0 };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpScans, sequenceNum = 0 };
         }
 
         public MessageData EncodeData(byte loopScanTime )
@@ -28,8 +27,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             // The scan time is sent as a single byte, so 0 to 255.
             AddByte( loopScanTime ) ;
 
-            MessageData retVal = new MessageData() { MiCode = MiCodes.iLpScans, sequenceNum = 0, data = GetBinary() };
-            return retVal;
+            return new MessageData() { MiCode = MiCodes.iLpScans, sequenceNum = 0, data = GetBinary() };
         }
 
         public byte DecodeData(MessageData data)
@@ -41,9 +39,7 @@ namespace DRAVIVIO.Comms.Marksman.Messages
             }
             
             LoadBinary(data.data);
-            byte structData = ReadBinaryByte();
-            
-            return structData;
+            return ReadBinaryByte();
         }
     }
 }
