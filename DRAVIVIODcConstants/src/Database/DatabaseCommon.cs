@@ -339,89 +339,87 @@ namespace DRAVIVIO.Dc.Constants.Database
         public static new string ToString(int id)
         {
 
-            // This switch uses numeric literals rather than the constants, so renumbering a
-            // constant does not move its text; both must be edited together.
             switch (id)
             {
-                case 0:
+                case DataType.iConnection:
                     return "Connection";
-                case 1:
+                case DataType.iDisconnection:
                     return "Disconnection";
-                case 2:
+                case DataType.iM665Id:
                     return "Identity";
-                case 3:
+                case DataType.iM680Id:
                     return "Identity";
-                case 4:
+                case DataType.iM665Status:
                     return "Status";
-                case 5:
+                case DataType.iM660Status:
                     return "Status";
-                case 6:
+                case DataType.iM680Status:
                     return "Status";
-                case 7:
+                case DataType.iM665Config:
                     return "Configuration";
-                case 8:
+                case DataType.iM660Config:
                     return "Configuration";
-                case 9:
+                case DataType.iM680Config:
                     return "Configuration";
-                case 10:
+                case DataType.iM665Diag:
                     return "Diagnostic";
-                case 11:
+                case DataType.iM680Diag:
                     return "Diagnostic";
-                case 12:
+                case DataType.iM680Val:
                     return "Validation";
-                case 13:
+                case DataType.iM665Ivd:
                     return "Realtime VBV";
-                case 14:
+                case DataType.iM680Alert:
                     return "Realtime Alert";
-                case 15:
+                case DataType.iM660Vbv:
                     return "Historic VBV";
-                case 16:
+                case DataType.iM660Bin:
                     return "Historic Interval";
-                case 17:
+                case DataType.iM665Td:
                     return "Realtime Traffic";
-                case 19:
+                case DataType.iM680Td:
                     return "Realtime Traffic";
-                case 20:
+                case DataType.iM680Ivd:
                     return "Realtime VBV";
-                case 22:
+                case DataType.iM680BIvd:
                     return "Realtime VBV";
-                case 23:
+                case DataType.iTattileNpd:
                     return "Realtime NPD";
-                case 24:
+                case DataType.iM680FullConnection:
                     return "Full Connection";
-                case 25:
+                case DataType.iDravivioDcInternal:
                     return "Internal";
-                case 26:
+                case DataType.iM110Ivd:
                     return "Realtime VBV";
-                case 27:
+                case DataType.iM110Status:
                     return "Status";
-                case 28:
+                case DataType.iM110Config:
                     return "Configuration";
-                case 29:
+                case DataType.iM210Count:
                     return "Count";
-                case 30:
+                case DataType.iCommsServiceStart:
                     return "Service Start";
-                case 31:
+                case DataType.iM665FullConnection:
                     return "Full Connection";
-                case 32:
+                case DataType.iCommsFault:
                     return "Service Fault";
-                case 33:
+                case DataType.iM875FullConnection:
                     return "Full Connection";
-                case 34:
+                case DataType.iM875Npd:
                     return "Realtime NPD";
-                case 35:
+                case DataType.iM875Config:
                     return "Configuration";
-                case 36:
+                case DataType.iM680Osp:
                     return "OSP";
-                case 37:
+                case DataType.iM680OspPlus:
                     return "OSP Plus";
-                case 38:
+                case DataType.iM680OspHints:
                     return "OSP Hints";
-                case 39:
+                case DataType.iM830RawDataFeed:
                     return "M830 Raw Data Feed";
-                case 40:
+                case DataType.iM110TIvd:
                     return "Realtime VBV";
-                case 50:
+                case DataType.iIxlaNoVbv:
                     return "Q-Free Vehicle by vehicle data";
                 default:
                     return null;
