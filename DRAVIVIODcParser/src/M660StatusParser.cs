@@ -33,13 +33,13 @@ namespace DRAVIVIO.Dc.Parser
 
             switch (fileFormatId)
             {
-            case 2:
+            case FILE_FORMAT_RAW_XML:
                 r = System.Text.Encoding.UTF8.GetBytes(rawXml);
                 break;
-            case 1:
+            case FILE_FORMAT_TD_RAW:
                 r = base.RawData();
                 break;
-            case 12:
+            case FILE_FORMAT_MONITOR_XML:
                 r = System.Text.Encoding.UTF8.GetBytes(monitorXml);
                 break;
             default:

@@ -32,9 +32,9 @@ namespace DRAVIVIO.Dc.Parser
             // Only format ids 1, 3 and 12 are handled. Any other id throws.
             switch (fileFormatId)
             {
-                case 1: retval = RawData(); break;
-                case 3: retval = monitorCsv; break;
-                case 12: retval = Encoding.UTF8.GetBytes(monitorXml); break;
+                case FILE_FORMAT_TD_RAW: retval = RawData(); break;
+                case FILE_FORMAT_MONITOR_CSV: retval = monitorCsv; break;
+                case FILE_FORMAT_MONITOR_XML: retval = Encoding.UTF8.GetBytes(monitorXml); break;
                 default:
                     throw (new DravivioException(eDravivioException.FormatNotSupported));
             }

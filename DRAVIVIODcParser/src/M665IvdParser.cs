@@ -37,7 +37,7 @@ namespace DRAVIVIO.Dc.Parser
                     bytes = monitorCsv;
                     break;
                 // Format 12 produces the monitor XML export.
-                case 12:
+                case FILE_FORMAT_MONITOR_XML:
                     bytes = Encoding.UTF8.GetBytes(monitorXml);
                     break;
                 default:

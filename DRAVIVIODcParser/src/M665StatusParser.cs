@@ -29,7 +29,7 @@ namespace DRAVIVIO.Dc.Parser
                     rawBytes = Encoding.UTF8.GetBytes(rawXml);
                     break;
                 // Format 12 produces the monitor XML export.
-                case 12:
+                case FILE_FORMAT_MONITOR_XML:
                     rawBytes = Encoding.UTF8.GetBytes(monitorXml);
                     break;
                 default:

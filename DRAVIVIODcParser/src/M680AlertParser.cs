@@ -22,7 +22,7 @@ namespace DRAVIVIO.Dc.Parser
                 case fDravivioFileFormat.dravivioRawBinary:
                     rawBytes = RawData();
                     break;
-                case 12:
+                case FILE_FORMAT_MONITOR_XML:
                     rawBytes = Encoding.UTF8.GetBytes(monitorXml);
                     break;
                 default:

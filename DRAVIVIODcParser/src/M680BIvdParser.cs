@@ -25,7 +25,7 @@ namespace DRAVIVIO.Dc.Parser
             byte[] bytes = null;
             switch (fileFormatId)
             {
-                case 12:
+                case FILE_FORMAT_MONITOR_XML:
                     bytes = Encoding.UTF8.GetBytes(monitorXml);
                     break;
                 case fDravivioFileFormat.dravivioCSV_MonitorIvdHeader_Version1:
@@ -34,28 +34,28 @@ namespace DRAVIVIO.Dc.Parser
                 case fDravivioFileFormat.dravivioRawBinary:
                     bytes = RawData();
                     break;
-                case 5:
-                    // Formats 5–11 are M665-compatible exports, each built with the argument
-                    // passed to M665 in the base class.
-                    bytes = M665(507);
+                case FILE_FORMAT_M665_V0:
+                    // The M665 formats are M665-compatible exports, each built with its record
+                    // type in the base class.
+                    bytes = M665(RecType.type0);
                     break;
-                case 6:
-                    bytes = M665(4595);
+                case FILE_FORMAT_M665_V1:
+                    bytes = M665(RecType.type1);
                     break;
-                case 7:
-                    bytes = M665(8439);
+                case FILE_FORMAT_M665_V2:
+                    bytes = M665(RecType.type2);
                     break;
-                case 8:
-                    bytes = M665(12784);
+                case FILE_FORMAT_M665_V3:
+                    bytes = M665(RecType.type3);
                     break;
-                case 9:
-                    bytes = M665(16564);
+                case FILE_FORMAT_M665_V4:
+                    bytes = M665(RecType.type4);
                     break;
-                case 10:
-                    bytes = M665(20962);
+                case FILE_FORMAT_M665_V5:
+                    bytes = M665(RecType.type5);
                     break;
-                case 11:
-                    bytes = M665(24742);
+                case FILE_FORMAT_M665_V6:
+                    bytes = M665(RecType.type6);
                     break;
                 default:
                     throw new DravivioException(eDravivioException.FormatNotSupported);
