@@ -541,7 +541,7 @@ namespace DRAVIVIO.Dc.Parser
             xw.WriteElementString(DataChannel.sConnection, status.connection.ToString().ToLower());
             // Only data types 6 and 4 carry device-specific power and loop fields; any other type
             // writes just the time and connection.
-            if (m_dataType == 6)// M680
+            if (m_dataType == DeviceMsg.MsgType.DeviceStatus)// M680
             {
                 if (status.M680Status.HasValue)
                 {
@@ -559,7 +559,7 @@ namespace DRAVIVIO.Dc.Parser
                     xw.WriteElementString(DataChannel.sLoop, sb.ToString());
                 }
             }
-            else if (m_dataType == 4) // M665
+            else if (m_dataType == (int)eDataType.eDeviceStatus) // M665
             {
                 if (status.M665Status.HasValue)
                 {

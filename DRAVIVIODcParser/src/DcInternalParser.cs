@@ -1,4 +1,5 @@
 using DRAVIVIO.Dc.Constants;
+using DataType = DRAVIVIO.Dc.Constants.Database.DataType;
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Dc;
 using DRAVIVIO.Interfaces.Dc.Internal;
@@ -28,10 +29,10 @@ namespace DRAVIVIO.Dc.Parser
 
             switch (internalMsg.dataTypeId)
             {
-                case 4: // M665 Status message
+                case DataType.iM665Status: // M665 Status message
                     m_internalParser = new M665StatusParser();
                     break;
-                case 6: // M680 Status message
+                case DataType.iM680Status: // M680 Status message
                     m_internalParser = new M680StatusParser();
                     break;
                 default:
@@ -65,7 +66,7 @@ namespace DRAVIVIO.Dc.Parser
             bool b = false;
             switch (m_dataType)
             {
-                case 25:
+                case DataType.iDravivioDcInternal:
                     b = true;
                     break;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml;
 using DRAVIVIO.Dc.Constants;
+using DataType = DRAVIVIO.Dc.Constants.Database.DataType;
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Dc;
 
@@ -55,7 +56,7 @@ namespace DRAVIVIO.Dc.Parser
             bool b = false;
             switch (m_dataType)
             {
-                case 28:
+                case DataType.iM110Config:
                     b = true;
                     break;
             }

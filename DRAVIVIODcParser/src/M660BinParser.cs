@@ -1,5 +1,6 @@
 using System;
 using DRAVIVIO.Dc.Constants;
+using DataType = DRAVIVIO.Dc.Constants.Database.DataType;
 using DRAVIVIO.Interfaces;
 using DRAVIVIO.Interfaces.Dc;
 
@@ -62,7 +63,7 @@ namespace DRAVIVIO.Dc.Parser
                 // end throw, which is caught and treated as unsupported.
                 byte b1 = PeekByte();
                 byte b2 = PeekByteAtOffset(128);
-                if (m_dataType == 16 && b1 == 'G' && b2 == 'm')
+                if (m_dataType == DataType.iM660Bin && b1 == 'G' && b2 == 'm')
                 {
                     b = true;
                 }

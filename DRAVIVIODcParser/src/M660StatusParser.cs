@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using DRAVIVIO.Dc.Constants;
+using DataType = DRAVIVIO.Dc.Constants.Database.DataType;
 using DRAVIVIO.Framework;
 using DRAVIVIO.Device.Marksman;
 using DRAVIVIO.Interfaces;
@@ -85,7 +86,7 @@ namespace DRAVIVIO.Dc.Parser
             bool r = false;
 
             // Only data type 5 is accepted; every other type is rejected.
-            if (this.m_dataType == 5)
+            if (this.m_dataType == DataType.iM660Status)
             {
                 r = true;
             }
