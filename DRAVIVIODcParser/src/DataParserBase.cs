@@ -209,10 +209,9 @@ namespace DRAVIVIO.Dc.Parser
 
                     foreach (DravivioAxleData axle in vehicle.axleData)
                     {
-                        DravivioAxleData localaxle = (DravivioAxleData)axle;
-                        sb.AppendFormat(",{0}", DoubleToString(localaxle.weight));
-                        if (localaxle.separation.HasValue)
-                            sb.AppendFormat(",{0}", DoubleToString(localaxle.separation));
+                        sb.AppendFormat(",{0}", DoubleToString(axle.weight));
+                        if (axle.separation.HasValue)
+                            sb.AppendFormat(",{0}", DoubleToString(axle.separation));
                     }
                     sb.Append("\r\n");
                 }
@@ -503,11 +502,10 @@ namespace DRAVIVIO.Dc.Parser
                     xw.WriteStartElement(DataChannel.sAxleData);
                     foreach (DravivioAxleData axle in vehicle.axleData)
                     {
-                        DravivioAxleData localAxle = (DravivioAxleData)axle;
-                        if (localAxle.weight.HasValue)
-                            xw.WriteElementString(DataChannel.sWeight, DoubleToString(localAxle.weight));
-                        if (localAxle.separation.HasValue)
-                            xw.WriteElementString(DataChannel.sSeparation, DoubleToString(localAxle.separation));
+                        if (axle.weight.HasValue)
+                            xw.WriteElementString(DataChannel.sWeight, DoubleToString(axle.weight));
+                        if (axle.separation.HasValue)
+                            xw.WriteElementString(DataChannel.sSeparation, DoubleToString(axle.separation));
                     }
                     xw.WriteEndElement(); // End AxleData
                 }

@@ -110,7 +110,7 @@ namespace DRAVIVIO.Dc.Parser
             }
 
             // this section is for parsing vehicle records
-            LoadBinary(data.Skip(28).Take((int)hdr.VehicleBytes).ToArray());
+            LoadBinary(data.Skip(28).Take(hdr.VehicleBytes).ToArray());
 
             if (RawData().Length == 0)
             {

@@ -140,12 +140,12 @@ namespace DRAVIVIO.Dc.Parser
             // Start time
             AdvanceToOffset(199);
 
-            int day = (int)ReadBinaryUshort();
-            int month = (int)ReadBinaryUshort();
-            int year = (int)ReadBinaryUshort();
-            int hours = (int)ReadBinaryUshort();
-            int minutes = (int)ReadBinaryUshort();
-            int seconds = (int)ReadBinaryUshort();
+            int day = ReadBinaryUshort();
+            int month = ReadBinaryUshort();
+            int year = ReadBinaryUshort();
+            int hours = ReadBinaryUshort();
+            int minutes = ReadBinaryUshort();
+            int seconds = ReadBinaryUshort();
             // An invalid start date throws straight out of the header read. Only the end time
             // below is guarded.
             retval.startTime = new System.DateTime(year, month, day, hours, minutes, seconds);
@@ -157,12 +157,12 @@ namespace DRAVIVIO.Dc.Parser
             // then moves the end time forward.
             try
             {
-                day = (int)ReadBinaryUshort();
-                month = (int)ReadBinaryUshort();
-                year = (int)ReadBinaryUshort();
-                hours = (int)ReadBinaryUshort();
-                minutes = (int)ReadBinaryUshort();
-                seconds = (int)ReadBinaryUshort();
+                day = ReadBinaryUshort();
+                month = ReadBinaryUshort();
+                year = ReadBinaryUshort();
+                hours = ReadBinaryUshort();
+                minutes = ReadBinaryUshort();
+                seconds = ReadBinaryUshort();
                 retval.endTime = new System.DateTime(year, month, day, hours, minutes, seconds);
             }
             catch
@@ -246,10 +246,10 @@ namespace DRAVIVIO.Dc.Parser
             {
                 // Skips the 41 bytes between the record offset and the date of the first record.
                 ReadBinary(41);
-                int day = (int)ReadBinaryUshort();
+                int day = ReadBinaryUshort();
                 // The month is stored zero-based, so a stored 0 means January.
-                int month = (int)ReadBinaryUshort() + 1;
-                int year = (int)ReadBinaryUshort();
+                int month = ReadBinaryUshort() + 1;
+                int year = ReadBinaryUshort();
                 retval.dateOfFirstVbvRecord = new DateTime(year, month, day);
             }
 
@@ -304,13 +304,13 @@ namespace DRAVIVIO.Dc.Parser
             // Twelve loop separations are followed by 24 loop lengths, read in that order.
             for (int i = 0; i < 12; i++)
             {
-                retval.lpSeps.Add((ushort)ReadBinaryUshort());
+                retval.lpSeps.Add(ReadBinaryUshort());
             }
 
             retval.lpLens = new List<ushort>();
             for (int i = 0; i < 24; i++)
             {
-                retval.lpLens.Add((ushort)ReadBinaryUshort());
+                retval.lpLens.Add(ReadBinaryUshort());
             }
 
             return retval;
@@ -844,7 +844,7 @@ namespace DRAVIVIO.Dc.Parser
             // Redefine relative time of arrival to absolute time
             if ((format & 0x00000002) == 0x00000002)
             {
-                m_arrivalTime[retval.lane] = m_date.AddMilliseconds((double)arrivalTime * 1000);
+                m_arrivalTime[retval.lane] = m_date.AddMilliseconds(arrivalTime * 1000);
                 retval.time = m_arrivalTime[retval.lane];
             }
             else if (retval.headway != null)

@@ -131,7 +131,7 @@ namespace DRAVIVIO.Dc.Parser
                     ResetWriteBuffer();
 
                     //set up all the fields
-                    AddByte((byte)0x01);
+                    AddByte(0x01);
                     AddByte((byte)(m_deviceCfg as IM665Configuration).deviceData.alg3Params.statisticsSelection);
                     byte tmp = 0x00;
                     tmp = System.Convert.ToByte((m_deviceCfg as IM665Configuration).deviceData.alg3Params.timeResolution);
@@ -368,7 +368,7 @@ namespace DRAVIVIO.Dc.Parser
             else
             {
                 //0.1 kph resolution
-                speed = (double)ReadBinaryUshort(true) / 10.0;
+                speed = ReadBinaryUshort(true) / 10.0;
             }
             return speed;
         }
@@ -379,12 +379,12 @@ namespace DRAVIVIO.Dc.Parser
             if (m_alg3.lengthResolution == eResolutionType.normal)
             {
                 //10cm resolution
-                length = (double)ReadBinaryByte() / 10.0;
+                length = ReadBinaryByte() / 10.0;
             }
             else
             {
                 //1cm resolution
-                length = (double)ReadBinaryUshort(true) / 100.0;
+                length = ReadBinaryUshort(true) / 100.0;
             }
             return length;
         }
@@ -421,12 +421,12 @@ namespace DRAVIVIO.Dc.Parser
             double headway = 0;
             if (m_alg3.gapHeadwayResolution == eResolutionType.normal)
             {
-                headway = (double)ReadBinaryByte();
+                headway = ReadBinaryByte();
             }
             else
             {
                 // For example, 37 becomes 3.7 at the fine resolution.
-                headway = (double)ReadBinaryUshort(true) / 10.0;
+                headway = ReadBinaryUshort(true) / 10.0;
             }
             return headway;
         }

@@ -611,8 +611,8 @@ namespace DRAVIVIO.Dc.Parser
 
         if (m_sensors != null && 
             m_carriageway != null && 
-            (((int)v.lane >= 0 && (int)v.lane < m_sensors.Count && (int)v.lane < m_carriageway.Count &&
-              m_sensors[(int)v.lane] == eSensorConfiguration.ThreeBeam && m_carriageway[(int)v.lane] > 1) || 
+            ((v.lane >= 0 && v.lane < m_sensors.Count && v.lane < m_carriageway.Count &&
+              m_sensors[v.lane] == eSensorConfiguration.ThreeBeam && m_carriageway[v.lane] > 1) || 
             v.direction == true))
         {
           tempByte = Convert.ToByte(tempByte | 0x80); // Flipped Profile
