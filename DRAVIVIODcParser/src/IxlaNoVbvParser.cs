@@ -105,7 +105,7 @@ namespace DRAVIVIO.Dc.Parser
             if (hdr.VehicleBytes == 0)
             {
                 FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle message header has 0 vehicle bytes, " +
-                    $"no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
+                    $"no vehicles to parse in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
                 return;
             }
 
@@ -114,7 +114,7 @@ namespace DRAVIVIO.Dc.Parser
 
             if (RawData().Length == 0)
             {
-                FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle record bytes of 0, no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
+                FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle record bytes of 0, no vehicles to parse in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
                 return;
             }
 

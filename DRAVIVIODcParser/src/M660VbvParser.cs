@@ -420,11 +420,11 @@ namespace DRAVIVIO.Dc.Parser
             List<double?> separations = new List<double?>();             // In m
 
             //GAP1
-            ushort s = ReadBinaryUshort();
+            ushort gap1 = ReadBinaryUshort();
             // The low nibble holds the axle count. The upper 12 bits hold the gap in tenths of a
             // second, so 0x0143 means 3 axles and a 2.0 s gap.
-            int nAxles = s & 0x000F;
-            retval.gap = ((s & 0xFFF0) >> 4) / 10.0;            // In s (* 10)
+            int nAxles = gap1 & 0x000F;
+            retval.gap = ((gap1 & 0xFFF0) >> 4) / 10.0;            // In s (* 10)
 
             //RC_VehID
             retval.vehicleNumber = ReadBinaryUshort() + 1;
@@ -435,29 +435,29 @@ namespace DRAVIVIO.Dc.Parser
             retval.headway = ((hwyLane & 0xFFF0) >> 4) / 10.0;  // In s (* 10)
 
             //SPEED, CLASS, VGW, DIR_OverHangs
-            ushort k = ReadBinaryUshort();
+            ushort lowTime = ReadBinaryUshort();
             retval.speed = ReadBinaryByte();
 
             retval.grossWeight = ReadBinaryUshort() * m_weightFactor;
-            ushort a6 = ReadBinaryUshort();
+            ushort data = ReadBinaryUshort();
 
             retval.classScheme = m_classScheme;
-            retval.vehicleClass = a6 & 0x001F;
-            retval.overhang = ((a6 & 0x7FE0) >> 5) / 100.0;
-            retval.direction = Convert.ToBoolean(a6 >> 15);
+            retval.vehicleClass = data & 0x001F;
+            retval.overhang = ((data & 0x7FE0) >> 5) / 100.0;
+            retval.direction = Convert.ToBoolean(data >> 15);
 
             // TIME_WB2
-            ushort s5 = ReadBinaryUshort();
+            ushort timeWb2 = ReadBinaryUshort();
 
             // The time is a 20-bit count of 100 ms steps from midnight of the current date. It is
             // built from the low nibble of the next word and this word, so nibble 1 and word 0
             // give 65536, which is 6553.6 s.
-            int t = ((s5 & 0x000F) << 16) | k;
+            int t = ((timeWb2 & 0x000F) << 16) | lowTime;
             m_arrivalTime[retval.lane] = m_date.AddMilliseconds(t * 100.0); // Time in file has 100 ms resolution
             retval.time = m_arrivalTime[retval.lane];
 
             // The upper 12 bits hold the wheelbase in centimetres, up to 40.95 m.
-            double wheelbase = s5 >> 4;
+            double wheelbase = timeWb2 >> 4;
 
             // For a single axle the same field holds the length instead of a wheelbase.
             if (nAxles > 1)
@@ -527,7 +527,7 @@ namespace DRAVIVIO.Dc.Parser
             retval.lane = (b >> 4) & 0x0F;
 
             //TIME_WB2
-            ushort spcOcUpLane = ReadBinaryUshort();
+            ushort lowTime = ReadBinaryUshort();
 
             retval.speed = ReadBinaryByte();
             retval.grossWeight = ReadBinaryUshort() * m_weightFactor;
@@ -543,7 +543,7 @@ namespace DRAVIVIO.Dc.Parser
 
             // Same 20-bit time in 100 ms steps as type 4: the low nibble of the next word sits
             // above this word.
-            int t = ((timeWb2 & 0x000F) << 16) | spcOcUpLane;
+            int t = ((timeWb2 & 0x000F) << 16) | lowTime;
             m_arrivalTime[retval.lane] = m_date.AddMilliseconds(t * 100.0); // Time in file has 100 ms resolution
             retval.time = m_arrivalTime[retval.lane];
 

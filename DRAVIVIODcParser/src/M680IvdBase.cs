@@ -315,7 +315,7 @@ namespace DRAVIVIO.Dc.Parser
     /// <returns></returns>
     private List<DravivioAxleData> AxleData(List<double?> weights, List<double?> separations)
     {
-      List<DravivioAxleData> AxleData = new List<DravivioAxleData>();
+      List<DravivioAxleData> axleData = new List<DravivioAxleData>();
       var iCount = 0;
       /* Only R3.1 and after has separation, to fix array out of bounds when reading old firmware record */
       if (separations.Count == weights.Count - 1)
@@ -337,10 +337,10 @@ namespace DRAVIVIO.Dc.Parser
           separation = separations[iCount];
         }
 
-        AxleData.Add(new DravivioAxleData { weight = weight, separation = separation });
+        axleData.Add(new DravivioAxleData { weight = weight, separation = separation });
       }
 
-      return AxleData;
+      return axleData;
     }
     /// <summary>
     /// Calculates the occupancy time from the vehicle velocity and length
