@@ -209,10 +209,9 @@ namespace DRAVIVIO.Dc.Parser
 
                     foreach (DravivioAxleData axle in vehicle.axleData)
                     {
-                        DravivioAxleData localaxle = (DravivioAxleData)axle;
-                        sb.AppendFormat(",{0}", DoubleToString(localaxle.weight));
-                        if (localaxle.separation.HasValue)
-                            sb.AppendFormat(",{0}", DoubleToString(localaxle.separation));
+                        sb.AppendFormat(",{0}", DoubleToString(axle.weight));
+                        if (axle.separation.HasValue)
+                            sb.AppendFormat(",{0}", DoubleToString(axle.separation));
                     }
                     sb.Append("\r\n");
                 }
@@ -503,11 +502,10 @@ namespace DRAVIVIO.Dc.Parser
                     xw.WriteStartElement(DataChannel.sAxleData);
                     foreach (DravivioAxleData axle in vehicle.axleData)
                     {
-                        DravivioAxleData localAxle = (DravivioAxleData)axle;
-                        if (localAxle.weight.HasValue)
-                            xw.WriteElementString(DataChannel.sWeight, DoubleToString(localAxle.weight));
-                        if (localAxle.separation.HasValue)
-                            xw.WriteElementString(DataChannel.sSeparation, DoubleToString(localAxle.separation));
+                        if (axle.weight.HasValue)
+                            xw.WriteElementString(DataChannel.sWeight, DoubleToString(axle.weight));
+                        if (axle.separation.HasValue)
+                            xw.WriteElementString(DataChannel.sSeparation, DoubleToString(axle.separation));
                     }
                     xw.WriteEndElement(); // End AxleData
                 }
@@ -541,7 +539,7 @@ namespace DRAVIVIO.Dc.Parser
             xw.WriteElementString(DataChannel.sConnection, status.connection.ToString().ToLower());
             // Only data types 6 and 4 carry device-specific power and loop fields; any other type
             // writes just the time and connection.
-            if (m_dataType == 6)// M680
+            if (m_dataType == DeviceMsg.MsgType.DeviceStatus)// M680
             {
                 if (status.M680Status.HasValue)
                 {
@@ -559,7 +557,7 @@ namespace DRAVIVIO.Dc.Parser
                     xw.WriteElementString(DataChannel.sLoop, sb.ToString());
                 }
             }
-            else if (m_dataType == 4) // M665
+            else if (m_dataType == (int)eDataType.eDeviceStatus) // M665
             {
                 if (status.M665Status.HasValue)
                 {

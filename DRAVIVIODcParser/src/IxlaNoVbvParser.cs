@@ -105,16 +105,16 @@ namespace DRAVIVIO.Dc.Parser
             if (hdr.VehicleBytes == 0)
             {
                 FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle message header has 0 vehicle bytes, " +
-                    $"no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
+                    $"no vehicles to parse in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
                 return;
             }
 
             // this section is for parsing vehicle records
-            LoadBinary(data.Skip(28).Take((int)hdr.VehicleBytes).ToArray());
+            LoadBinary(data.Skip(28).Take(hdr.VehicleBytes).ToArray());
 
             if (RawData().Length == 0)
             {
-                FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle record bytes of 0, no vehicles to parse in {@sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
+                FireTracingEvent(this, deviceId, sClass, methodName, $"Vehicle record bytes of 0, no vehicles to parse in {sClass}", DRAVIVIO.Interfaces.Device.eTraceDataLevel.info);
                 return;
             }
 

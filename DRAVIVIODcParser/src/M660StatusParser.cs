@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using DRAVIVIO.Dc.Constants;
+using DataType = DRAVIVIO.Dc.Constants.Database.DataType;
 using DRAVIVIO.Framework;
 using DRAVIVIO.Device.Marksman;
 using DRAVIVIO.Interfaces;
@@ -33,13 +34,13 @@ namespace DRAVIVIO.Dc.Parser
 
             switch (fileFormatId)
             {
-            case 2:
+            case FILE_FORMAT_RAW_XML:
                 r = System.Text.Encoding.UTF8.GetBytes(rawXml);
                 break;
-            case 1:
+            case FILE_FORMAT_TD_RAW:
                 r = base.RawData();
                 break;
-            case 12:
+            case FILE_FORMAT_MONITOR_XML:
                 r = System.Text.Encoding.UTF8.GetBytes(monitorXml);
                 break;
             default:
@@ -85,7 +86,7 @@ namespace DRAVIVIO.Dc.Parser
             bool r = false;
 
             // Only data type 5 is accepted; every other type is rejected.
-            if (this.m_dataType == 5)
+            if (this.m_dataType == DataType.iM660Status)
             {
                 r = true;
             }

@@ -32,9 +32,9 @@ namespace DRAVIVIO.Dc.Parser
             // Only format ids 1, 3 and 12 are handled. Any other id throws.
             switch (fileFormatId)
             {
-                case 1: retval = RawData(); break;
-                case 3: retval = monitorCsv; break;
-                case 12: retval = Encoding.UTF8.GetBytes(monitorXml); break;
+                case FILE_FORMAT_TD_RAW: retval = RawData(); break;
+                case FILE_FORMAT_MONITOR_CSV: retval = monitorCsv; break;
+                case FILE_FORMAT_MONITOR_XML: retval = Encoding.UTF8.GetBytes(monitorXml); break;
                 default:
                     throw (new DravivioException(eDravivioException.FormatNotSupported));
             }
@@ -140,12 +140,12 @@ namespace DRAVIVIO.Dc.Parser
             // Start time
             AdvanceToOffset(199);
 
-            int day = (int)ReadBinaryUshort();
-            int month = (int)ReadBinaryUshort();
-            int year = (int)ReadBinaryUshort();
-            int hours = (int)ReadBinaryUshort();
-            int minutes = (int)ReadBinaryUshort();
-            int seconds = (int)ReadBinaryUshort();
+            int day = ReadBinaryUshort();
+            int month = ReadBinaryUshort();
+            int year = ReadBinaryUshort();
+            int hours = ReadBinaryUshort();
+            int minutes = ReadBinaryUshort();
+            int seconds = ReadBinaryUshort();
             // An invalid start date throws straight out of the header read. Only the end time
             // below is guarded.
             retval.startTime = new System.DateTime(year, month, day, hours, minutes, seconds);
@@ -157,12 +157,12 @@ namespace DRAVIVIO.Dc.Parser
             // then moves the end time forward.
             try
             {
-                day = (int)ReadBinaryUshort();
-                month = (int)ReadBinaryUshort();
-                year = (int)ReadBinaryUshort();
-                hours = (int)ReadBinaryUshort();
-                minutes = (int)ReadBinaryUshort();
-                seconds = (int)ReadBinaryUshort();
+                day = ReadBinaryUshort();
+                month = ReadBinaryUshort();
+                year = ReadBinaryUshort();
+                hours = ReadBinaryUshort();
+                minutes = ReadBinaryUshort();
+                seconds = ReadBinaryUshort();
                 retval.endTime = new System.DateTime(year, month, day, hours, minutes, seconds);
             }
             catch
@@ -246,10 +246,10 @@ namespace DRAVIVIO.Dc.Parser
             {
                 // Skips the 41 bytes between the record offset and the date of the first record.
                 ReadBinary(41);
-                int day = (int)ReadBinaryUshort();
+                int day = ReadBinaryUshort();
                 // The month is stored zero-based, so a stored 0 means January.
-                int month = (int)ReadBinaryUshort() + 1;
-                int year = (int)ReadBinaryUshort();
+                int month = ReadBinaryUshort() + 1;
+                int year = ReadBinaryUshort();
                 retval.dateOfFirstVbvRecord = new DateTime(year, month, day);
             }
 
@@ -304,13 +304,13 @@ namespace DRAVIVIO.Dc.Parser
             // Twelve loop separations are followed by 24 loop lengths, read in that order.
             for (int i = 0; i < 12; i++)
             {
-                retval.lpSeps.Add((ushort)ReadBinaryUshort());
+                retval.lpSeps.Add(ReadBinaryUshort());
             }
 
             retval.lpLens = new List<ushort>();
             for (int i = 0; i < 24; i++)
             {
-                retval.lpLens.Add((ushort)ReadBinaryUshort());
+                retval.lpLens.Add(ReadBinaryUshort());
             }
 
             return retval;
@@ -420,11 +420,11 @@ namespace DRAVIVIO.Dc.Parser
             List<double?> separations = new List<double?>();             // In m
 
             //GAP1
-            ushort s = ReadBinaryUshort();
+            ushort gap1 = ReadBinaryUshort();
             // The low nibble holds the axle count. The upper 12 bits hold the gap in tenths of a
             // second, so 0x0143 means 3 axles and a 2.0 s gap.
-            int nAxles = s & 0x000F;
-            retval.gap = ((s & 0xFFF0) >> 4) / 10.0;            // In s (* 10)
+            int nAxles = gap1 & 0x000F;
+            retval.gap = ((gap1 & 0xFFF0) >> 4) / 10.0;            // In s (* 10)
 
             //RC_VehID
             retval.vehicleNumber = ReadBinaryUshort() + 1;
@@ -435,29 +435,29 @@ namespace DRAVIVIO.Dc.Parser
             retval.headway = ((hwyLane & 0xFFF0) >> 4) / 10.0;  // In s (* 10)
 
             //SPEED, CLASS, VGW, DIR_OverHangs
-            ushort k = ReadBinaryUshort();
+            ushort lowTime = ReadBinaryUshort();
             retval.speed = ReadBinaryByte();
 
             retval.grossWeight = ReadBinaryUshort() * m_weightFactor;
-            ushort a6 = ReadBinaryUshort();
+            ushort data = ReadBinaryUshort();
 
             retval.classScheme = m_classScheme;
-            retval.vehicleClass = a6 & 0x001F;
-            retval.overhang = ((a6 & 0x7FE0) >> 5) / 100.0;
-            retval.direction = Convert.ToBoolean(a6 >> 15);
+            retval.vehicleClass = data & 0x001F;
+            retval.overhang = ((data & 0x7FE0) >> 5) / 100.0;
+            retval.direction = Convert.ToBoolean(data >> 15);
 
             // TIME_WB2
-            ushort s5 = ReadBinaryUshort();
+            ushort timeWb2 = ReadBinaryUshort();
 
             // The time is a 20-bit count of 100 ms steps from midnight of the current date. It is
             // built from the low nibble of the next word and this word, so nibble 1 and word 0
             // give 65536, which is 6553.6 s.
-            int t = ((s5 & 0x000F) << 16) | k;
+            int t = ((timeWb2 & 0x000F) << 16) | lowTime;
             m_arrivalTime[retval.lane] = m_date.AddMilliseconds(t * 100.0); // Time in file has 100 ms resolution
             retval.time = m_arrivalTime[retval.lane];
 
             // The upper 12 bits hold the wheelbase in centimetres, up to 40.95 m.
-            double wheelbase = s5 >> 4;
+            double wheelbase = timeWb2 >> 4;
 
             // For a single axle the same field holds the length instead of a wheelbase.
             if (nAxles > 1)
@@ -527,7 +527,7 @@ namespace DRAVIVIO.Dc.Parser
             retval.lane = (b >> 4) & 0x0F;
 
             //TIME_WB2
-            ushort spcOcUpLane = ReadBinaryUshort();
+            ushort lowTime = ReadBinaryUshort();
 
             retval.speed = ReadBinaryByte();
             retval.grossWeight = ReadBinaryUshort() * m_weightFactor;
@@ -543,7 +543,7 @@ namespace DRAVIVIO.Dc.Parser
 
             // Same 20-bit time in 100 ms steps as type 4: the low nibble of the next word sits
             // above this word.
-            int t = ((timeWb2 & 0x000F) << 16) | spcOcUpLane;
+            int t = ((timeWb2 & 0x000F) << 16) | lowTime;
             m_arrivalTime[retval.lane] = m_date.AddMilliseconds(t * 100.0); // Time in file has 100 ms resolution
             retval.time = m_arrivalTime[retval.lane];
 
@@ -844,7 +844,7 @@ namespace DRAVIVIO.Dc.Parser
             // Redefine relative time of arrival to absolute time
             if ((format & 0x00000002) == 0x00000002)
             {
-                m_arrivalTime[retval.lane] = m_date.AddMilliseconds((double)arrivalTime * 1000);
+                m_arrivalTime[retval.lane] = m_date.AddMilliseconds(arrivalTime * 1000);
                 retval.time = m_arrivalTime[retval.lane];
             }
             else if (retval.headway != null)

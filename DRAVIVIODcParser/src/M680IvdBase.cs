@@ -315,7 +315,7 @@ namespace DRAVIVIO.Dc.Parser
     /// <returns></returns>
     private List<DravivioAxleData> AxleData(List<double?> weights, List<double?> separations)
     {
-      List<DravivioAxleData> AxleData = new List<DravivioAxleData>();
+      List<DravivioAxleData> axleData = new List<DravivioAxleData>();
       var iCount = 0;
       /* Only R3.1 and after has separation, to fix array out of bounds when reading old firmware record */
       if (separations.Count == weights.Count - 1)
@@ -337,10 +337,10 @@ namespace DRAVIVIO.Dc.Parser
           separation = separations[iCount];
         }
 
-        AxleData.Add(new DravivioAxleData { weight = weight, separation = separation });
+        axleData.Add(new DravivioAxleData { weight = weight, separation = separation });
       }
 
-      return AxleData;
+      return axleData;
     }
     /// <summary>
     /// Calculates the occupancy time from the vehicle velocity and length
@@ -611,8 +611,8 @@ namespace DRAVIVIO.Dc.Parser
 
         if (m_sensors != null && 
             m_carriageway != null && 
-            (((int)v.lane >= 0 && (int)v.lane < m_sensors.Count && (int)v.lane < m_carriageway.Count &&
-              m_sensors[(int)v.lane] == eSensorConfiguration.ThreeBeam && m_carriageway[(int)v.lane] > 1) || 
+            ((v.lane >= 0 && v.lane < m_sensors.Count && v.lane < m_carriageway.Count &&
+              m_sensors[v.lane] == eSensorConfiguration.ThreeBeam && m_carriageway[v.lane] > 1) || 
             v.direction == true))
         {
           tempByte = Convert.ToByte(tempByte | 0x80); // Flipped Profile
