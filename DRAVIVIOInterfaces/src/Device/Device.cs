@@ -209,13 +209,13 @@ namespace DRAVIVIO.Interfaces.Device
         {
 
 
-            var types =
+            var messageClasses =
                 from assembly in AppDomain.CurrentDomain.GetAssemblies()
                 from type in assembly.GetTypes()
                 where type.IsClass && type.Namespace == "DRAVIVIO.Comms.Marksman.Messages"
                 select type;
 
-            var types2 =
+            var marksmanTypes =
                 from assembly in AppDomain.CurrentDomain.GetAssemblies()
                 from type in assembly.GetTypes()
                 where type.IsInterface == false && type.Namespace == "DRAVIVIO.Interfaces.Device.Marksman"
@@ -228,7 +228,7 @@ namespace DRAVIVIO.Interfaces.Device
 
             m_type.Add(typeof(KeyValuePair<UInt16, object>));
 
-            foreach (var x in types)
+            foreach (var x in messageClasses)
             {
                 MethodInfo m;
                 // Registers the return type of any public DecodeData method. The duplicate test
@@ -240,7 +240,7 @@ namespace DRAVIVIO.Interfaces.Device
                 }
             }
             // This loop checks by Type identity, unlike the FullName check above.
-            foreach (var t in types2)
+            foreach (var t in marksmanTypes)
             {
                 if (!m_type.Contains(t))
                 {
