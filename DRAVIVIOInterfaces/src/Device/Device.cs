@@ -235,7 +235,7 @@ namespace DRAVIVIO.Interfaces.Device
                 // compares FullName, so a same-named type from another assembly is skipped.
                 if ((m = x.GetMethod("DecodeData")) != null)
                 {
-                    if(m_type.Exists(x=> x.FullName == m.ReturnType.FullName)==false)
+                    if(m_type.Exists(t=> t.FullName == m.ReturnType.FullName)==false)
                     m_type.Add(m.ReturnType);
                 }
             }
