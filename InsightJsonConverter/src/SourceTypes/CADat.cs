@@ -20,7 +20,7 @@ namespace InsightJsonConverter.SourceTypes
         /// <summary>
         /// Non-null terminated string (should be C&A\0)
         /// </summary>
-        private string identifer;
+        private string identifier;
 
         /// <summary>
         /// This number should be as previously described, but this assumption cannot be absolutely guaranteed.
@@ -30,7 +30,7 @@ namespace InsightJsonConverter.SourceTypes
         /// <summary>
         /// The file_identifier has been chosen to indicate the type of information held within the file.
         /// </summary>
-        private eFileIdentifier file_identifer;
+        private eFileIdentifier file_identifier;
 
         /// <summary>
         /// The file_version allows differing versions of a file to be identified, eg, a file with 32-bit INTEL binary strings would have a different file version to a file using 8-bit data strings.
@@ -108,7 +108,7 @@ namespace InsightJsonConverter.SourceTypes
             worker = bgworker;
             // Only construction initialises the fields, so m_processedFiles keeps growing across
             // repeated Convert calls on the same instance.
-            Inint();
+            Init();
         }
 
         /// <summary>
@@ -203,11 +203,11 @@ namespace InsightJsonConverter.SourceTypes
         /// <summary>
         /// Used only to initalise classes and atrributes
         /// </summary>
-        private void Inint()
+        private void Init()
         {
             m_error = new List<string>();
-            identifer = string.Empty;
-            file_identifer = 0;
+            identifier = string.Empty;
+            file_identifier = 0;
             file_version = 0;
             header_offset = 0;
             data_offset = 0;
@@ -239,7 +239,7 @@ namespace InsightJsonConverter.SourceTypes
             {
                 ReadRtvHeader(reader);
                 var caTags = FindCaTags(reader);
-                var rtvData = ChuckRtvFile(reader, caTags);
+                var rtvData = ChunkRtvFile(reader, caTags);
                 foreach (var chunk in rtvData)
                 {
                     using MemoryStream memory = new MemoryStream(chunk);
@@ -282,12 +282,12 @@ namespace InsightJsonConverter.SourceTypes
                 // Back up 3 bytes, so we don't miss any tags
                 reader.BaseStream.Position -= 3;
             }
-            // The reader is left near the end of the stream, so ChuckRtvFile must set Position
+            // The reader is left near the end of the stream, so ChunkRtvFile must set Position
             // itself.
             return tagLocations;
         }
 
-        private List<byte[]> ChuckRtvFile(BinaryReader reader, List<long> tagLocations)
+        private List<byte[]> ChunkRtvFile(BinaryReader reader, List<long> tagLocations)
         {
             var chunks = new List<byte[]>();
 
@@ -355,12 +355,12 @@ namespace InsightJsonConverter.SourceTypes
         {
             // A data offset under 78 would place vehicle data inside the fixed header that
             // readHeader consumes.
-            if (identifer != "C&A\0" || data_offset < 78)
+            if (identifier != "C&A\0" || data_offset < 78)
             {
                 m_error.Add("Invalid file given");
                 return false;
             }
-            if (file_identifer != eFileIdentifier.HisVbv && file_identifer != eFileIdentifier.RealTimeVbv)
+            if (file_identifier != eFileIdentifier.HisVbv && file_identifier != eFileIdentifier.RealTimeVbv)
             {
                 m_error.Add("Unsupported file identifer given");
                 return false;
@@ -385,7 +385,7 @@ namespace InsightJsonConverter.SourceTypes
             if (num_of_entries < 1)
             {
                 // There's no problem if it's an RTV file, they don't have vectors
-                if (file_identifer == eFileIdentifier.HisVbv)
+                if (file_identifier == eFileIdentifier.HisVbv)
                 {
                     m_error.Add("No entries exist in the given file");
                 }
@@ -403,8 +403,8 @@ namespace InsightJsonConverter.SourceTypes
         {
             // ReadChars uses the UTF-8 reader, so a non-ASCII byte could take more than four bytes
             // and shift every later field.
-            identifer = new string(reader.ReadChars(4));
-            file_identifer = (eFileIdentifier)reader.ReadUInt16();
+            identifier = new string(reader.ReadChars(4));
+            file_identifier = (eFileIdentifier)reader.ReadUInt16();
             file_version = reader.ReadUInt16();
             header_offset = reader.ReadUInt16();
             reader.ReadBytes(2);

@@ -72,7 +72,7 @@ namespace InsightJsonConverter.SourceTypes
         {
             file = filepath;
             // Resets state on each call, while m_processedFiles keeps output from earlier calls.
-            Inint();
+            Init();
             openFile(file, speedUnit);
 
             if (!data_entries.Any())
@@ -109,7 +109,7 @@ namespace InsightJsonConverter.SourceTypes
         /// <summary>
         /// Used only to initalise classes and atrributes
         /// </summary>
-        private void Inint()
+        private void Init()
         {
             m_error = new List<string>();
             num_of_entries = 0;
@@ -163,7 +163,7 @@ namespace InsightJsonConverter.SourceTypes
                 MissingFieldFound = null
             };
 
-            string[] armidilloCsvHeader = ["Date&Time", "Speed", "Class", "Direction"];
+            string[] armadilloCsvHeader = ["Date&Time", "Speed", "Class", "Direction"];
             string[] probiumCsvHeader = ["Timestamp", "Speed (km/h)", "Length (M)", "Lane", "Direction"];
 
             using StreamReader streamReader = new StreamReader(filepath);
@@ -177,7 +177,7 @@ namespace InsightJsonConverter.SourceTypes
             {
                 csvReader.ReadHeader();
 
-                if (csvReader.HeaderRecord.Contains(armidilloCsvHeader[0]) || csvReader.HeaderRecord.Contains(probiumCsvHeader[0])) { break; }
+                if (csvReader.HeaderRecord.Contains(armadilloCsvHeader[0]) || csvReader.HeaderRecord.Contains(probiumCsvHeader[0])) { break; }
             }
 
             // Empty header cells, such as a trailing comma, are dropped so the exact match below
@@ -190,7 +190,7 @@ namespace InsightJsonConverter.SourceTypes
             // CSV file type check
             try
             {
-                if (header.SequenceEqual(armidilloCsvHeader))
+                if (header.SequenceEqual(armadilloCsvHeader))
                 {
                     hCsv.AddRange(csvReader.GetRecords<FenbedexArmadilloCSV>().Select(Map).ToList());
                 }

@@ -51,7 +51,7 @@ namespace InsightJsonConverter.SourceTypes
         {
             // Resets counters and lists so a reused instance does not carry records or errors over
             // from an earlier conversion.
-            Inint();
+            Init();
 
             openFile(filepath, filestream);
 
@@ -83,7 +83,7 @@ namespace InsightJsonConverter.SourceTypes
 
         private List<string> ImpDataConvert(IxlanoSiteData siteData)
         {
-            Inint(); 
+            Init(); 
 
             string externalId = string.Empty;
 
@@ -141,7 +141,7 @@ namespace InsightJsonConverter.SourceTypes
             return m_error;
         }
 
-        void Inint()
+        void Init()
         {
             m_error = new List<string>();
             num_of_entries = 0;
