@@ -127,7 +127,7 @@ namespace InsightJsonConverter.SourceTypes
             }
             m_worker.ReportProgress(100, filepath);
 
-            var dictionaryBatches = DirectoryExtensions.Chunk(dataValues, chunk_size);
+            var dictionaryBatches = DictionaryExtensions.Chunk(dataValues, chunk_size);
 
             int c = 0;
             var siteNo = sitePrefix + plainHeader.Substring(0, 8);

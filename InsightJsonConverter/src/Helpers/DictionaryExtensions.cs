@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace InsightJsonConverter.Helpers
 {
-    public static class DirectoryExtensions
+    public static class DictionaryExtensions
     {
         /// <summary>
         /// Divide a dictionary into smaller Dictionaries. 
