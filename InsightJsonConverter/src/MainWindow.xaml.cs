@@ -440,18 +440,18 @@ namespace InsightJsonConverter
                 if (caFiles.Length > 0 || zipFiles.Length > 0)
                 {
                     // tempoary site storage
-                    var _CADat = new CADat.CASiteData();
-                    _CADat.fileData = new List<(string, byte[])>();
+                    var _CASiteData = new CADat.CASiteData();
+                    _CASiteData.fileData = new List<(string, byte[])>();
 
                     // Get site ID
                     string[] path = site.Split(Path.DirectorySeparatorChar);
                     // grab last 8 characters from stored site ID for denoting the site
                     int maxChars = path.Last().Length;
                     int startFrom = Math.Max(0, maxChars - 8);
-                    _CADat.siteId = path.Last().Substring(startFrom, maxChars - startFrom);
+                    _CASiteData.siteId = path.Last().Substring(startFrom, maxChars - startFrom);
 
                     // update form
-                    UpdateLabelSafe(raw_file_label, "Processing site " + _CADat.siteId);
+                    UpdateLabelSafe(raw_file_label, "Processing site " + _CASiteData.siteId);
 
                     // remove all failed files before we convert
                     caFiles = caFiles.Where(file => !file.Contains("Failure")).ToArray();
@@ -468,7 +468,7 @@ namespace InsightJsonConverter
                             // We need to extract any file that ends with .dat
                             if (ZipFileContainsAny(zipPath, ".dat"))
                             {
-                                _CADat.fileData.AddRange(ExtractZipFile(zipPath, ".dat"));
+                                _CASiteData.fileData.AddRange(ExtractZipFile(zipPath, ".dat"));
                             }
                         }
                     }
@@ -476,25 +476,25 @@ namespace InsightJsonConverter
                     // Get files from site folder 
                     if (caFiles.Length > 0)
                     {
-                        _CADat.fileData.AddRange(caFiles.Select(file => (Path.GetFileName(file), File.ReadAllBytes(file))));
+                        _CASiteData.fileData.AddRange(caFiles.Select(file => (Path.GetFileName(file), File.ReadAllBytes(file))));
                     }
 
                     // increment total files converted
-                    filesConvertedTotal += _CADat.fileData.Count;
+                    filesConvertedTotal += _CASiteData.fileData.Count;
 
                     // Convert any project files
                     var sourceType = new CADat(bgworker);
                     // Any zip counted earlier can be read again here, so a zip holding both kinds
                     // of file adds to both totals.
-                    var conversionErrors = sourceType.Convert(_CADat);
+                    var conversionErrors = sourceType.Convert(_CASiteData);
                     
                     if (!errors.TryAdd(site, conversionErrors))
                     {
                         errors[site].AddRange(conversionErrors);
                     }
                     // Save any conversions
-                    Utils.Save("InsightJson_CA", _CADat.siteId, sourceType.ProcessedFiles);
-                    _CADat.fileData.Clear();
+                    Utils.Save("InsightJson_CA", _CASiteData.siteId, sourceType.ProcessedFiles);
+                    _CASiteData.fileData.Clear();
                 }
             }
 
