@@ -115,13 +115,13 @@ namespace InsightJsonConverter.SourceTypes
                     bytesList.InsertRange(0, StructToByteArray(vbv_header).ToList());
 
                     DRAVIVIO.Comms.IxlaNo.Messages.IxlaNoConfiguration decodedConfig = new DRAVIVIO.Comms.IxlaNo.Messages.IxlaNoConfiguration();
-                    decodedConfig.DecodeData(new DRAVIVIO.Interfaces.Device.MessageData() { MiCode = 6, data = siteData.config});
+                    decodedConfig.DecodeData(new DRAVIVIO.Interfaces.Device.MessageData() { MiCode = DRAVIVIO.Interfaces.Device.IxlaNo.IxlanoMiCodes.iConfigurationResponse, data = siteData.config});
 
-                    // dataTypeId 50, MiCode 6 and ConvertTo(15) are passed through unchanged to
+                    // The data type, MiCode and file format ids are passed through unchanged to
                     // the parser library.
                     DRAVIVIO.Interfaces.Dc.DeviceMsg msg = new() { 
                         deviceId = 0, 
-                        dataTypeId = 50, 
+                        dataTypeId = DRAVIVIO.Dc.Constants.Database.DataType.iIxlaNoVbv, 
                         dataConfig = decodedConfig.Configuration, 
                         data = bytesList.ToArray() 
                     };
@@ -131,7 +131,7 @@ namespace InsightJsonConverter.SourceTypes
 
                     // Output goes into ProcessedFiles under the device file name. Any name clash
                     // gets a numeric suffix.
-                    GenerateFile(parser.ConvertTo(15), fileName, "", ref m_processedFiles);
+                    GenerateFile(parser.ConvertTo(DRAVIVIO.Dc.Constants.Database.FileFormat.iDRAVIVIOInsightJson), fileName, "", ref m_processedFiles);
                 }
                 catch (Exception ex)
                 {
@@ -349,7 +349,7 @@ namespace InsightJsonConverter.SourceTypes
                 m_config = value.ToList();
                 // A two-byte value of 6 is put in front. This matches the MiCode 6 used when
                 // decoding.
-                m_config.InsertRange(0,BitConverter.GetBytes((UInt16)6));
+                m_config.InsertRange(0,BitConverter.GetBytes(DRAVIVIO.Interfaces.Device.IxlaNo.IxlanoMiCodes.iConfigurationResponse));
             } 
         }
 
