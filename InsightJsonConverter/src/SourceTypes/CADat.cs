@@ -694,13 +694,13 @@ namespace InsightJsonConverter.SourceTypes
             switch (specifier)
             {
                 case 31:
-                    gap /= (double)10; //0.1s resolution
+                    gap /= 10; //0.1s resolution
                     break;
                 case 32:
-                    gap /= (double)100; //0.01s resolution
+                    gap /= 100; //0.01s resolution
                     break;
                 case 33:
-                    gap /= (double)1000; //0.001s resolution
+                    gap /= 1000; //0.001s resolution
                     break;
             }
             return Math.Round(gap, 2);

@@ -82,8 +82,6 @@ namespace InsightJsonConverter.SourceTypes
             }
 
             string csvFile = Path.GetFileNameWithoutExtension(filepath);
-            // This value is computed and not used below.
-            var t = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
 
             int i = 1;
             foreach (var entry in data_entries)

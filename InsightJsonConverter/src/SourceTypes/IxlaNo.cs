@@ -236,7 +236,7 @@ namespace InsightJsonConverter.SourceTypes
 
                     // Progress runs from 0 to 100 and is reported once per record together with
                     // the file path.
-                    decimal percent = Math.Round((decimal)completed_entries / (decimal)num_of_entries * 100);
+                    decimal percent = Math.Round((decimal)completed_entries / num_of_entries * 100);
                     worker.ReportProgress((int)percent, filepath);
                 }
             }
@@ -367,11 +367,10 @@ namespace InsightJsonConverter.SourceTypes
 
             foreach ((string name, byte[] data) in newData)
             {
-                string filename = name;
                 // The first 6 bytes of each file are dropped. A file of 6 bytes or fewer becomes
                 // empty.
                 byte[] fileData = (data.Length > 6) ? data.Skip(6).ToArray() : Array.Empty<byte>();
-                m_fileData.Add((filename, fileData));
+                m_fileData.Add((name, fileData));
             }
         }
 
