@@ -1,38 +1,42 @@
+using DataType = DRAVIVIO.Dc.Constants.Database.DataType;
+using DeviceType = DRAVIVIO.Dc.Constants.Database.DeviceType;
+using FileFormat = DRAVIVIO.Dc.Constants.Database.FileFormat;
+
 namespace DRAVIVIO.Dc.Parser
 {
-    // The ids the parsers test and convert to, under the parsers' own names; the values are the
+    // The ids the parsers test and convert to, under the parsers' own names, taken from the
     // DataType, FileFormat and DeviceType ids of DRAVIVIO.Dc.Constants.Database.
 
     internal enum eDataType
     {
-        eDeviceIdStatus = 2,    // M665 id
-        eDeviceId = 3,          // M680 id
-        eDeviceStatus = 4,      // M665 status
-        eDeviceIvdMonitor = 13, // M665 IVD
-        eDeviceAlert = 14,      // M680 alert
-        eDeviceBIVD = 22        // M680 B-IVD
+        eDeviceIdStatus = DataType.iM665Id,
+        eDeviceId = DataType.iM680Id,
+        eDeviceStatus = DataType.iM665Status,
+        eDeviceIvdMonitor = DataType.iM665Ivd,
+        eDeviceAlert = DataType.iM680Alert,
+        eDeviceBIVD = DataType.iM680BIvd
     }
 
     internal enum DataTypeIds
     {
-        M110IvdData = 26,
-        M110Status = 27,
-        M110TDataCollection = 40
+        M110IvdData = DataType.iM110Ivd,
+        M110Status = DataType.iM110Status,
+        M110TDataCollection = DataType.iM110TIvd
     }
 
     internal enum eMsgDataType
     {
-        ixlano_vbv_t = 50
+        ixlano_vbv_t = DataType.iIxlaNoVbv
     }
 
     internal enum eDeviceType
     {
-        IxlaNoRITIS = 12
+        IxlaNoRITIS = DeviceType.iIxlaNo
     }
 
     internal enum eFileFormats
     {
-        monitor = 15    // Insight JSON
+        monitor = FileFormat.iDRAVIVIOInsightJson
     }
 
     /// <summary>
@@ -40,8 +44,8 @@ namespace DRAVIVIO.Dc.Parser
     /// </summary>
     internal static class fDravivioFileFormat
     {
-        public const int dravivioRawBinary = 1;
-        public const int dravivioRawXml = 2;
-        public const int dravivioCSV_MonitorIvdHeader_Version1 = 3;
+        public const int dravivioRawBinary = FileFormat.iRaw;
+        public const int dravivioRawXml = FileFormat.iXml;
+        public const int dravivioCSV_MonitorIvdHeader_Version1 = FileFormat.iCsv;
     }
 }
